@@ -122,7 +122,7 @@ namespace SelviRio.Plugins.Admin
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log("Error in AssetSelectorForm GetAssets(): " + ex.Message, false, Logger.LogLevel.Info, 0, "INIT");
+                    Logger.Log("Error in AssetSelectorForm GetAssets(): " + ex.Message, false, Logger.LogLevel.INFO, 0, "INIT");
                 }
             });
             GetAllAssetsThread.Start();                 // start the thread
@@ -448,7 +448,7 @@ namespace SelviRio.Plugins.Admin
             catch (Exception ex)
             {
                 // On failure the error is logged and the form still closes.
-                Logger.Log("Error in Button_Ok_Click in AssetSelector: " + ex.Message, false, Logger.LogLevel.Info, 0, "INIT");
+                Logger.Log("Error in Button_Ok_Click in AssetSelector: " + ex.Message, false, Logger.LogLevel.INFO, 0, "INIT");
             }
 
             // The OK button sets no DialogResult, and Close on a modal form returns Cancel. The

@@ -77,11 +77,11 @@ namespace SelviRio.Plugins.Admin
         }
 
         /// <summary>
-        /// Stores this item, including the properties set above, under the SelviRio kind.
+        /// Stores this item, including the properties set above, under the SelviRio plug-in id.
         /// </summary>
         public void SaveConfig()
         {
-            Configuration.Instance.SaveItemConfiguration(SelviRioDefinition.SelviRioKind, this);
+            Configuration.Instance.SaveItemConfiguration(SelviRioDefinition.SelviRioPluginId, this);
         }
     }
 }

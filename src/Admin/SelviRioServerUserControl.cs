@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using SelviRio.Common;
 using SelviRio.Common.Comms;
-using SelviRio.Plugins.Helper;
 using SelviRio.Plugins.Properties;
 using VideoOS.Platform;
 using VideoOS.Platform.Messaging;

@@ -270,7 +270,7 @@ namespace SelviRio.Plugins.Admin
         {
 
             var form = new Form();
-            var ucRuleEdit = new UCRuleEdit(MainUC, true);
+            var ucRuleEdit = new UCRuleEdit(MainUC, true, null);
             form.Controls.Add(ucRuleEdit);
             // Calculate form borders
             int borderWidth = form.Width - form.ClientSize.Width;

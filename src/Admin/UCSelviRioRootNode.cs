@@ -1,6 +1,5 @@
 using SelviRio.Common;
 using SelviRio.Common.Comms;
-using SelviRio.Plugins.Admin.Controls.Rules;
 using System;
 using System.Collections;
 using System.Collections.Generic;
