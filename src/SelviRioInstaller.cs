@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Configuration.Install;
 using System.IO;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace SelviRio.Plugins
 {

@@ -314,10 +314,10 @@ namespace SelviRio.Plugins.Admin
         private bool CanTryAddingTreeNodeToSelection(TreeNode treeNode)
         {
             // The root has no parent, so it is never selectable. In asset mode, category nodes are
-            // excluded, leaving asset leaves. Contains compares references, so only the node
-            // objects made in BuildTreeView count as categories.
+            // excluded, leaving asset leaves. Search shows copies, so categories are matched by
+            // name and id.
             return treeNode != null && treeNode.Parent != null
-                && (assetCategoriesMode || !allCatNodes.Contains(treeNode));
+                && (assetCategoriesMode || !allCatNodes.Any(category => category.Text == treeNode.Text && category.Tag.Equals(treeNode.Tag)));
         }
         /// <summary>
         /// Finding a place for the asset primary category.

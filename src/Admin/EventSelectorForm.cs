@@ -278,7 +278,7 @@ namespace SelviRio.Plugins.Admin
         {
             return treeNode != null
                    && treeNode.Parent != null //can't be root
-                   && (_eventTypeMode || !allEventTypesNodes.Contains(treeNode)); // when event selection, can't click any event type
+                   && (_eventTypeMode || !allEventTypesNodes.Any(type => type.Text == treeNode.Text && type.Tag.Equals(treeNode.Tag))); // when event selection, can't click any event type (search shows copies of them)
         }
 
         private void TreeView_Sel_MouseClick(object sender, MouseEventArgs e)
@@ -375,9 +375,7 @@ namespace SelviRio.Plugins.Admin
                 treeView_Disp.Nodes[0].Nodes.Clear();
                 foreach (TreeNode item in allEventTypesNodes)
                 {
-                    // The restore uses clones, so allEventTypesNodes keeps the originals and
-                    // CanTryAddingTreeNodeToSelection no longer finds the displayed type nodes in
-                    // that list.
+                    // The restore uses clones, so allEventTypesNodes keeps the originals.
                     treeView_Disp.Nodes[0].Nodes.Add((TreeNode)item.Clone());
                 }
                 treeView_Disp.Nodes[0].ExpandAll();

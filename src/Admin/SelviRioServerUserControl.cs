@@ -107,9 +107,9 @@ namespace SelviRio.Plugins.Admin
             if(a == null)
                 return null;
 
-            // Only alarms of type SelviRio whose vendor name contains "IsTest" count as answers to
-            // a diagnostic test; all other alarms are ignored.
-            if(a.EventHeader.Type == "SelviRio" && a.Vendor.Name.Contains("IsTest"))
+            // Only alarms of type SelviRio whose indexed properties contain "IsTest" count as answers
+            // to a diagnostic test; all other alarms are ignored.
+            if(a.EventHeader.Type == "SelviRio" && a.EventHeader.CustomTag?.Contains("IsTest") == true)
             {
                 try
                 {
@@ -288,6 +288,8 @@ namespace SelviRio.Plugins.Admin
 
         internal void SaveCredentials(string username, string password)
         {
+            selviRioSettings.AeroUsername = username;
+            selviRioSettings.AeroPassword = password;
             try
             {
                 // This relies on UpdateUserControlFromItem having added an entry for the current
@@ -330,13 +332,8 @@ namespace SelviRio.Plugins.Admin
                     selviRioSettings.IgnoreCertificateValidation = ucSettings.IgnoreCertificateValidation;
                     selviRioSettings.ItemName = ucSettings.ServerName;
 
-                    // With an empty list the stored rules are left as they are, so removing the
-                    // last rule in the UI is not saved by this call.
-                    if (MappedRules.Count > 0)
-                    {
-                        List<EventMappingRule> evList = new List<EventMappingRule>(MappedRules);
-                        selviRioSettings.EventMappingRules = evList;
-                    }
+                    List<EventMappingRule> evList = new List<EventMappingRule>(MappedRules);
+                    selviRioSettings.EventMappingRules = evList;
                 }
                 catch (Exception ex)
                 {

@@ -19,6 +19,7 @@ namespace SelviRio.Plugins.Admin
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCImportExport));
             this.dataGridViewImageColumn1 = new System.Windows.Forms.DataGridViewImageColumn();
             this.Pnl_Info = new System.Windows.Forms.Panel();
+            this.Pnl_Import = new System.Windows.Forms.Panel();
             this.RB_UpdateSettings = new System.Windows.Forms.RadioButton();
             this.RB_ReplaceSettings = new System.Windows.Forms.RadioButton();
             this.RB_RuleExport = new System.Windows.Forms.RadioButton();
@@ -48,8 +49,7 @@ namespace SelviRio.Plugins.Admin
             // 
             // Pnl_Info
             // 
-            this.Pnl_Info.Controls.Add(this.RB_UpdateSettings);
-            this.Pnl_Info.Controls.Add(this.RB_ReplaceSettings);
+            this.Pnl_Info.Controls.Add(this.Pnl_Import);
             this.Pnl_Info.Controls.Add(this.RB_RuleExport);
             this.Pnl_Info.Controls.Add(this.RB_ZoneExport);
             this.Pnl_Info.Controls.Add(this.Lbl_Desc2);
@@ -66,11 +66,19 @@ namespace SelviRio.Plugins.Admin
             this.Pnl_Info.Size = new System.Drawing.Size(892, 608);
             this.Pnl_Info.TabIndex = 61;
             // 
+            // Pnl_Import
+            // 
+            this.Pnl_Import.Controls.Add(this.RB_UpdateSettings);
+            this.Pnl_Import.Controls.Add(this.RB_ReplaceSettings);
+            this.Pnl_Import.Location = new System.Drawing.Point(449, 226);
+            this.Pnl_Import.Name = "Pnl_Import";
+            this.Pnl_Import.Size = new System.Drawing.Size(300, 63);
+            // 
             // RB_UpdateSettings
             // 
             this.RB_UpdateSettings.AutoSize = true;
             this.RB_UpdateSettings.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.RB_UpdateSettings.Location = new System.Drawing.Point(449, 266);
+            this.RB_UpdateSettings.Location = new System.Drawing.Point(0, 40);
             this.RB_UpdateSettings.Name = "RB_UpdateSettings";
             this.RB_UpdateSettings.Size = new System.Drawing.Size(190, 23);
             this.RB_UpdateSettings.TabIndex = 118;
@@ -82,7 +90,7 @@ namespace SelviRio.Plugins.Admin
             // 
             this.RB_ReplaceSettings.AutoSize = true;
             this.RB_ReplaceSettings.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.RB_ReplaceSettings.Location = new System.Drawing.Point(449, 226);
+            this.RB_ReplaceSettings.Location = new System.Drawing.Point(0, 0);
             this.RB_ReplaceSettings.Name = "RB_ReplaceSettings";
             this.RB_ReplaceSettings.Size = new System.Drawing.Size(136, 23);
             this.RB_ReplaceSettings.TabIndex = 117;
@@ -206,6 +214,7 @@ namespace SelviRio.Plugins.Admin
 
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
         private System.Windows.Forms.Panel Pnl_Info;
+        private System.Windows.Forms.Panel Pnl_Import;
         private System.Windows.Forms.Button Btn_ExportSettings;
         private System.Windows.Forms.Button Btn_ImportSettings;
         private System.Windows.Forms.Label Lbl_ExportSettings;

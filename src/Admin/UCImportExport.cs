@@ -361,15 +361,6 @@ namespace SelviRio.Plugins.Admin
             }
 
             Logger.Log("Settings imported succesfully");
-            try
-            {
-                Logger.Log("Logging to Audit");
-                LogResourceHandler.SendMessageToAudit(LogResourceHandler.MessageID.SelviRioZoneMappingImport);
-            }
-            catch (Exception ex)
-            {
-                Logger.Log("Error while saving to Audit: " + ex.Message);
-            }
             UseNewSettings(settings);
         }
 
@@ -382,6 +373,16 @@ namespace SelviRio.Plugins.Admin
         /// </summary>
         private void UseNewSettings(ImpExSettingsClass newSettings)
         {
+            try
+            {
+                Logger.Log("Logging to Audit");
+                LogResourceHandler.SendMessageToAudit(LogResourceHandler.MessageID.SelviRioZoneMappingImport);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("Error while saving to Audit: " + ex.Message);
+            }
+
             if (RB_ReplaceSettings.Checked)
             {
                 if (importedZoneMapping)
@@ -513,8 +514,8 @@ namespace SelviRio.Plugins.Admin
         }
 
         /// <summary>
-        /// These handlers keep each pair of radio buttons mutually exclusive, since all four sit in
-        /// the same panel and would otherwise act as one group.
+        /// These handlers keep each pair of radio buttons mutually exclusive; the import pair sits in
+        /// its own panel, so checking one pair never clears the other.
         /// </summary>
         private void RB_ZoneExport_CheckedChanged(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using SelviRio.Common;
 using SelviRio.Plugins.Properties;
 using Microsoft.IdentityModel.Tokens;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,15 +39,15 @@ namespace SelviRio.Plugins.Admin
 
             if (ExistingRule != null)
             {
-                // These fields now point at the existing rule's own condition objects and are not
-                // copies. The selection dialogs edit them directly, so the stored rule can change
-                // even when this dialog is cancelled.
-                zoneCondition = ExistingRule.Conditions.ZonesCondition;
-                assetCondition = ExistingRule.Conditions.AssetsCondition;
-                assetCategoryCondition = ExistingRule.Conditions.AssetCategoriesCondition;
-                eventNamesCondition = ExistingRule.Conditions.EventNamesCondition;
-                eventTypeCondition = ExistingRule.Conditions.EventTypeCondition;
-                pathCondition = ExistingRule.Conditions.PathCondition;
+                // The selection dialogs edit these fields in place, so they hold a copy of the
+                // existing rule's conditions: a cancelled dialog leaves the stored rule unchanged.
+                EventMappingConditions conditions = JsonConvert.DeserializeObject<EventMappingConditions>(JsonConvert.SerializeObject(ExistingRule.Conditions));
+                zoneCondition = conditions.ZonesCondition;
+                assetCondition = conditions.AssetsCondition;
+                assetCategoryCondition = conditions.AssetCategoriesCondition;
+                eventNamesCondition = conditions.EventNamesCondition;
+                eventTypeCondition = conditions.EventTypeCondition;
+                pathCondition = conditions.PathCondition;
 
                 var analyticsEvents = new AnalyticsEventFolder();
                 var userDefinedEvents = new UserDefinedEventFolder();

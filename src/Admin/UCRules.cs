@@ -58,7 +58,7 @@ namespace SelviRio.Plugins.Admin
             r.Inflate(-2, 0);
 
             var flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
-            renderer.DrawText(e.Graphics, r, e.Header.Text, false, flags);
+            TextRenderer.DrawText(e.Graphics, e.Header.Text, e.Font, r, e.ForeColor, flags);
         }
 
         private void LW_RuleList_DrawItem(object sender, DrawListViewItemEventArgs e)

@@ -1,5 +1,6 @@
 using SelviRio.Common;
 using SelviRio.Plugins.Properties;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,6 +24,7 @@ namespace SelviRio.Plugins.Admin
 
         private readonly ZoneMappingFormOpenMode openMode;       // Represents if user has chosen to add or edit
         private readonly ZoneMapping zoneMapping;                // Settings of the zone map. ZoneMapping instance is used by data bindings.
+        private readonly string zoneMappingAtOpen;               // The form edits zoneMapping in place; Cancel restores this copy.
         private readonly List<Item> allCameraItems = new List<Item>();      // All cameras in the Milestone server
         private readonly Func<Item, bool> takeAllFilter = _ => true;        // Filter for tree/list views that takes all the cameras
         private BitmapSource bitmapSource;                       // Gets camera preview and formats it
@@ -41,6 +43,7 @@ namespace SelviRio.Plugins.Admin
 
             this.openMode = openMode;
             this.zoneMapping = zoneMapping;
+            this.zoneMappingAtOpen = JsonConvert.SerializeObject(zoneMapping);
             this.MainUC = mainUC;
 
             SetArrowButtons(false, false);
@@ -548,9 +551,9 @@ namespace SelviRio.Plugins.Admin
         /// <param name="cameraItem">Milestone Item of the selected camera.</param>
         private void StartCameraPreview(Item cameraItem)
         {
-            // Starting is skipped while a stream is initialized, so callers run StopCameraPreview
-            // first; otherwise a new selection keeps showing the old camera.
-            if (bitmapSource.IsInitialized || bitmapSource.Item == cameraItem) return;      // No need to start the preview again
+            // Starting is skipped only while this camera is already live; callers run
+            // StopCameraPreview first, so a new selection never keeps showing the old camera.
+            if (bitmapSource.IsInitialized && bitmapSource.Item == cameraItem) return;      // No need to start the preview again
 
             pictureBoxCameraPreview.Image = null;
             pictureBoxCameraPreview.SizeMode = PictureBoxSizeMode.Zoom;
@@ -629,6 +632,8 @@ namespace SelviRio.Plugins.Admin
                     return;
                 }
             }
+            else
+                JsonConvert.PopulateObject(zoneMappingAtOpen, zoneMapping, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
 
             // The Guid.Empty id stands for the "no map" entry inserted at index 0 of the combo
             // list, so it is turned back into null MapId and MapName before the mapping leaves the

@@ -171,7 +171,7 @@ namespace SelviRio.Plugins.Admin
 
             foreach (SelviRioMap map in allMaps)
             {
-                TreeNode newNode = new TreeNode(map.name);
+                TreeNode newNode = new TreeNode(map.name) { Name = "map" };
                 newNode.Tag = map.id;
                 rootNode.Nodes.Add(newNode);
                 allMapNodes.Add(newNode);
@@ -329,9 +329,9 @@ namespace SelviRio.Plugins.Admin
         /// <returns>indication if the rule can be applied or not</returns>
         private bool CanTryAddingTreeNodeToSelection(TreeNode treeNode)
         {
-            // Only zone nodes qualify. The root has no Parent, and map nodes are in allMapNodes.
+            // Only zone nodes qualify. The root has no Parent, and map nodes (clones too) are named "map".
             // In Single mode the selection must also be empty, so at most one zone is ever picked.
-            return (treeNode != null && treeNode.Parent != null && !allMapNodes.Contains(treeNode) && (selectionMode == ZoneSelectorFormSelectionMode.Multiple || treeView_Sel.Nodes.Count == 0));
+            return (treeNode != null && treeNode.Parent != null && treeNode.Name != "map" && (selectionMode == ZoneSelectorFormSelectionMode.Multiple || treeView_Sel.Nodes.Count == 0));
         }
 
         private void Button_Ok_Click(object sender, EventArgs e)

@@ -93,15 +93,15 @@ namespace SelviRio.Plugins.Client
                 {
                     var nodes =
                         Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition.SelviRioSmartClientSettingsPluginId, true);
+                    if (nodes == null)
+                        return new SettingsPanel.SelviRioSCSettings();
                     var xml = nodes.InnerXml;
                     var doc = new System.Xml.XmlDocument();
                     doc.LoadXml(xml);
 
                     // The serialized settings are read from the second attribute of the first
                     // child node. The stored XML must keep that attribute order.
-                    return nodes != null
-                        ? SettingsPanel.SelviRioSCSettings.Deserialize(doc.ChildNodes[0].Attributes[1].Value)
-                        : new SettingsPanel.SelviRioSCSettings();
+                    return SettingsPanel.SelviRioSCSettings.Deserialize(doc.ChildNodes[0].Attributes[1].Value);
                 }
                 catch (Exception ex)
                 {
@@ -307,6 +307,7 @@ namespace SelviRio.Plugins.Client
                         StateNameField = selviRioAlarmFromUD.StateName,
                         PriorityField = selviRioAlarmFromUD.Priority.ToString(),
                         TimestampField = ClientControl.Instance.SelectedTimeZoneInfo.BaseUtcOffset == TimeSpan.Zero ? selviRioAlarmFromUD.Timestamp : selviRioAlarmFromUD.Timestamp.ToLocalTime(),
+                        AssignedTo = selviRioAlarmFromUD.AssignedTo,
                         References = alarm.ReferenceList
                     });
                 }

@@ -28,7 +28,7 @@ namespace SelviRio.Common
             { MessageID.ZoneMappingUpdated, "SelviRio zone mapping updated" },
             { MessageID.ZoneMappingDeleted, "SelviRio zone mapping deleted" },
             { MessageID.SelviRioZoneMappingExport, "SelviRio mappings exported" },
-            { MessageID.SelviRioZoneMappingImport, "SelviRio zone mappings imported" },
+            { MessageID.SelviRioZoneMappingImport, "SelviRio mappings imported" },
             { MessageID.SelviRio_AdminUpdatedSettings, "SelviRio settings updated" },
             { MessageID.EventMappingCreated, "SelviRio event mapping created" },
             { MessageID.EventMappingModified, "SelviRio event mapping modified" },

@@ -28,8 +28,6 @@ namespace IntegrationService
         private Thread _thread;
         private readonly ManualResetEvent _stop = new ManualResetEvent(false);
 
-        public bool IsRunning => _thread != null;
-
         public void Start()
         {
             _serverId = EnvironmentManager.Instance.MasterSite.ServerId;

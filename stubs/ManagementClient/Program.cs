@@ -17,6 +17,8 @@ namespace ManagementClient
         private readonly TreeView _tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
         private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
         private readonly Button _save = new Button { Text = "Save", Dock = DockStyle.Bottom, Enabled = false };
+        private readonly CheckBox _serviceRunning = new CheckBox { Text = "Integration service running", Dock = DockStyle.Bottom, Checked = true };
+        private readonly IntegrationService.Service _service = new IntegrationService.Service();
         private readonly object _refreshReceiver;
         private Control _page;
         private Action _release;
@@ -27,7 +29,7 @@ namespace ManagementClient
         private static void Main()
         {
             // Under Mono, visual styles (which the plug-in's pages draw with) need the GTK theme engine.
-            if (Type.GetType("Mono.Runtime") != null && Environment.GetEnvironmentVariable("MONO_VISUAL_STYLES") == null)
+            if (Environment.GetEnvironmentVariable("MONO_VISUAL_STYLES") == null)
                 Environment.SetEnvironmentVariable("MONO_VISUAL_STYLES", "gtkplus");
             Application.EnableVisualStyles();
             EnvironmentManager.Instance.EnvironmentType = EnvironmentType.Administration;
@@ -46,7 +48,11 @@ namespace ManagementClient
             _definition = definition;
             Text = definition.Name;
             Size = new Size(1200, 800);
+            WindowState = FormWindowState.Maximized;
             _split.Panel1.Controls.Add(_tree);
+            _split.Panel1.Controls.Add(_serviceRunning);
+            _service.Start();
+            _serviceRunning.CheckedChanged += (s, e) => { if (_serviceRunning.Checked) _service.Start(); else _service.Stop(); };
             _split.Panel2.Controls.Add(_save);
             Controls.Add(_split);
             _split.SplitterDistance = 250;
@@ -146,8 +152,8 @@ namespace ManagementClient
             if (item != null && manager.IsContextMenuValid("DELETE"))
                 menu.Items.Add("Delete", null, (s, e) =>
                 {
-                    _tree.SelectedNode = node.Parent;
                     manager.DeleteItem(item);
+                    _tree.SelectedNode = node.Parent;
                     BuildTree();
                 });
             if (item != null && manager.IsContextMenuValid("RENAME"))

@@ -22,20 +22,10 @@ namespace SelviRio.Tests
     {
         public ManagementClientTests() => TestHost.NewSite();
 
-        private static SelviRioItemManager StartManager()
-        {
-            var definition = new SelviRioDefinition();
-            definition.Init();
-            var manager = (SelviRioItemManager)definition.ItemNodes.Single().ItemManager;
-            manager.Init();
-            return manager;
-        }
-
         /// <summary>Opens an item's panel as the host does on selection; the panel is shown so that it loads.</summary>
         private static SelviRioServerUserControl Open(SelviRioItemManager manager, Item item)
         {
-            var panel = (SelviRioServerUserControl)manager.GenerateDetailUserControl();
-            new Form { Controls = { panel } }.Show();
+            var panel = TestHost.Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
             manager.FillUserControl(item);
             return panel;
         }
@@ -60,7 +50,7 @@ namespace SelviRio.Tests
         [Fact]
         public void EntriesAreCreatedRenamedDeletedAndKeptAfterARestart()
         {
-            var manager = StartManager();
+            var manager = TestHost.StartManager();
             Item first = manager.GetItems().Single();
             Assert.Equal(LangUCGlobal.UCSettings_lblServerName + " 1", first.Name);
 
@@ -72,13 +62,13 @@ namespace SelviRio.Tests
             manager.DeleteItem(third);
 
             Configuration.Instance.RefreshConfiguration(SelviRioDefinition.SelviRioKind);
-            Assert.Equal(new[] { first.Name, "Warehouse" }, StartManager().GetItems().Select(i => i.Name).OrderBy(n => n));
+            Assert.Equal(new[] { first.Name, "Warehouse" }, TestHost.StartManager().GetItems().Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]
         public void EntryPanelShowsItsFiveTabs()
         {
-            var manager = StartManager();
+            var manager = TestHost.StartManager();
             var panel = Open(manager, manager.GetItems().Single());
             var tabs = TestHost.Get<TabControl>(panel, "tabControl");
 
@@ -91,9 +81,10 @@ namespace SelviRio.Tests
         [Fact]
         public void SettingsTabNormalisesTheAddressAndKeepsTheCredentialsEncrypted()
         {
-            var manager = StartManager();
+            var manager = TestHost.StartManager();
             Item item = manager.GetItems().Single();
-            var settings = TestHost.Get<UCSettings>(Open(manager, item), "ucSettings");
+            var panel = Open(manager, item);
+            var settings = TestHost.Get<UCSettings>(panel, "ucSettings");
             var edit = TestHost.Get<Button>(settings, "Btn_Edit");
             var save = TestHost.Get<Button>(settings, "Btn_Save");
             var address = TestHost.Get<TextBox>(settings, "Tb_ServerAddress");
@@ -108,6 +99,10 @@ namespace SelviRio.Tests
             TestHost.Get<TextBox>(settings, "TB_ServerPass").Text = "s3cret";
             save.PerformClick();
             Assert.Equal("https://tracking.example", address.Text);
+            var tabs = TestHost.Get<TabControl>(panel, "tabControl");
+            tabs.SelectedIndex = 1;
+            tabs.SelectedIndex = 0;
+            Assert.Equal("operator", TestHost.Get<TextBox>(settings, "TB_ServerUser").Text);
             Assert.True(manager.ValidateAndSaveUserControl());
 
             var stored = (List<SelviRioCredentials>)new XmlSerializer(typeof(List<SelviRioCredentials>))
@@ -117,7 +112,7 @@ namespace SelviRio.Tests
             Assert.Equal("s3cret", EncryptionUtils.DecryptString(credentials.AeroPassword));
 
             Configuration.Instance.RefreshConfiguration(SelviRioDefinition.SelviRioKind);
-            var reopened = TestHost.Get<UCSettings>(Open(StartManager(), item), "ucSettings");
+            var reopened = TestHost.Get<UCSettings>(Open(TestHost.StartManager(), item), "ucSettings");
             Assert.Equal("https://tracking.example", TestHost.Get<TextBox>(reopened, "Tb_ServerAddress").Text);
             Assert.Equal("operator", TestHost.Get<TextBox>(reopened, "TB_ServerUser").Text);
         }
@@ -125,13 +120,12 @@ namespace SelviRio.Tests
         [Fact]
         public void OverviewListsTheEntriesAndSavesTheQueueSettingsWithAuditAndConfirmation()
         {
-            var manager = StartManager();
+            var manager = TestHost.StartManager();
             var item = new SelviRioItem(manager.GetItems().Single());
             item.SetSelviRioSettings(new SelviRioSettings { ItemId = item.FQID.ObjectId, ItemName = item.Name, AeroIP = "http://tracking.example:5080" });
             item.SaveConfig();
 
-            var overview = manager.GenerateOverviewUserControl();
-            new Form { Controls = { overview } }.Show();
+            var overview = TestHost.Show(manager.GenerateOverviewUserControl());
             var row = TestHost.Get<ListView>(overview, "LW_ServerList").Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { item.Name, "http://tracking.example:5080" }, new[] { row.SubItems[0].Text, row.SubItems[1].Text });
 

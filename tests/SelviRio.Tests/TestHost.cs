@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using SelviRio.Plugins;
+using SelviRio.Plugins.Admin;
 using VideoOS.Platform;
 
 namespace SelviRio.Tests
@@ -23,6 +25,23 @@ namespace SelviRio.Tests
             EnvironmentManager.Instance.EnvironmentType = EnvironmentType.Administration;
             Configuration.Instance.RefreshConfiguration(Guid.Empty);
             return folder;
+        }
+
+        /// <summary>Loads the plug-in as the Management Client does and returns the item manager of its "Integration service" node.</summary>
+        public static SelviRioItemManager StartManager()
+        {
+            var definition = new SelviRioDefinition();
+            definition.Init();
+            var manager = (SelviRioItemManager)definition.ItemNodes.Single().ItemManager;
+            manager.Init();
+            return manager;
+        }
+
+        /// <summary>Shows a page in a window, as the host does, so that it loads.</summary>
+        public static T Show<T>(T page) where T : Control
+        {
+            new Form { Controls = { page } }.Show();
+            return page;
         }
 
         /// <summary>A private field (usually a designer control) of a plug-in object.</summary>
