@@ -16,9 +16,14 @@ namespace SelviRio.Tests
     /// </summary>
     public static class TestHost
     {
-        /// <summary>Gives the host stand-in an empty data folder, in the Management Client's environment.</summary>
+        /// <summary>
+        /// Gives the host stand-in an empty data folder, in the Management Client's environment, with none of the
+        /// windows of an earlier test left open.
+        /// </summary>
         public static string NewSite()
         {
+            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                form.Close();
             string folder = Path.Combine(Path.GetTempPath(), "selvirio-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("VIDEOOS_STUB_DATA", folder);
