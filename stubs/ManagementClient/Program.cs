@@ -47,8 +47,7 @@ namespace ManagementClient
         {
             _definition = definition;
             Text = definition.Name;
-            Size = new Size(1200, 800);
-            WindowState = FormWindowState.Maximized;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             _split.Panel1.Controls.Add(_tree);
             _split.Panel1.Controls.Add(_serviceRunning);
             _service.Start();

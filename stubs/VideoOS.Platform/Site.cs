@@ -70,7 +70,14 @@ namespace VideoOS.Platform
             ServerFQID = new FQID { ServerId = new ServerId { Id = (Guid)Root.Attribute("id") }, ObjectId = (Guid)Root.Attribute("id"), Kind = Kind.Server };
             UserDefinedRoot = AddGroup(Root, (string)Root.Attribute("name"), FolderType.UserDefined);
             SystemDefinedRoot = Folder((string)Root.Attribute("name"), FolderType.SystemDefined);
-            SystemDefinedRoot.Children.AddRange(Cameras.OrderBy(c => c.Name));
+            // A camera's "recorder" attribute names the recording server that holds it there; without one it sits under the root.
+            foreach (var recorder in Root.Descendants("camera").GroupBy(c => (string)c.Attribute("recorder"), c => Cameras.First(i => i.FQID.ObjectId == (Guid)c.Attribute("id"))))
+            {
+                var folder = recorder.Key == null ? SystemDefinedRoot : Folder(recorder.Key, FolderType.SystemDefined);
+                folder.Children.AddRange(recorder.OrderBy(c => c.Name));
+                if (folder != SystemDefinedRoot)
+                    SystemDefinedRoot.Children.Add(folder);
+            }
         }
 
         private Item Folder(string name, FolderType type) =>

@@ -40,8 +40,7 @@ namespace SelviRio.Tests
 
         public IntegrationServiceTests()
         {
-            var ic = (Control)typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-            Console.Error.WriteLine($"DIAG thread {Thread.CurrentThread.ManagedThreadId} ctx {SynchronizationContext.Current?.GetType().Name} icReq {ic?.InvokeRequired}");
+            PostToThisThread();
             ClosePages();
             NewSite();
             Save(new SelviRioItem(StartManager().GetItems().Single()), Online, new ZoneMapping { Id = 1, ZoneId = 301, ZoneName = "Entrance", MapId = "map-1", Cameras = { new MilestoneCamera { Id = Guid.NewGuid().ToString(), Name = "Gate" } } });

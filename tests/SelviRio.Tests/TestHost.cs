@@ -49,6 +49,21 @@ namespace SelviRio.Tests
             return page;
         }
 
+        /// <summary>
+        /// Makes WinForms' synchronization context post to the current thread: under Mono one control, made on the first UI
+        /// thread, receives every await continuation, and xunit may run a test on another thread, which alone pumps.
+        /// </summary>
+        public static void PostToThisThread()
+        {
+            var field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (field?.GetValue(null) is Control control && control.InvokeRequired)
+            {
+                var here = new Control();
+                here.CreateControl();
+                field.SetValue(null, here);
+            }
+        }
+
         /// <summary>A private field (usually a designer control) of a plug-in object.</summary>
         public static T Get<T>(object owner, string name)
         {

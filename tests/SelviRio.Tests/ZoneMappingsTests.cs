@@ -127,13 +127,11 @@ namespace SelviRio.Tests
 
         private static string[] ChosenNames(ZoneMappingForm form) => Chosen(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
-        private static void Arrow(ZoneMappingForm form, TreeNode node)
+        private static void Arrow(ZoneMappingForm form, string node)
         {
-            CameraTree(form).SelectedNode = node;
+            CameraTree(form).SelectedNode = Find(CameraTree(form).Nodes, node);
             Get<Button>(form, "btnMoveRight").PerformClick();
         }
-
-        private static void Arrow(ZoneMappingForm form, string camera) => Arrow(form, Find(CameraTree(form).Nodes, camera));
 
         private static void DoubleClick(ZoneMappingForm form, string camera)
         {
@@ -344,16 +342,15 @@ namespace SelviRio.Tests
             Dialog(ZoneMappingFormOpenMode.Add, mapping, form =>
             {
                 Arrow(form, "W Dock 1");
-                Arrow(form, CameraTree(form).Nodes[0]);
-                DoubleClick(form, Find(CameraTree(form).Nodes, "W Dock 1").Parent.LastNode.Text);
+                Arrow(form, "Recorder A");
+                Arrow(form, "Recorder B");
+                DoubleClick(form, "W Dock 2");
                 chosen = ChosenNames(form);
                 kept = mapping.Cameras.Select(c => c.Name).ToArray();
                 form.Close();
             });
 
-            Assert.Equal(9, chosen.Length);
-            Assert.Equal(9, chosen.Distinct().Count());
-            Assert.Equal("W Dock 1", chosen[0]);
+            Assert.Equal(new[] { "W Dock 1", "A0 Corridor", "A0 Entrance", "A0 Reception", "A1 Lab", "A1 Stairs", "A1 Storage", "P Gate", "P North" }, chosen);
             Assert.Equal(chosen, kept);
         }
 
@@ -361,15 +358,25 @@ namespace SelviRio.Tests
         public void ClickingACameraShowsItsPreview()
         {
             System.Drawing.Image preview = null;
+            var testContext = SynchronizationContext.Current;
+            // The host's UI thread hands the preview's frames over its message loop.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            PostToThisThread();
             Dialog(ZoneMappingFormOpenMode.Add, new ZoneMapping(), form =>
             {
                 var node = Find(CameraTree(form).Nodes, "P Gate");
                 CameraTree(form).SelectedNode = node;
                 Call(form, "treeViewCameras_NodeMouseClick", CameraTree(form), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
-                Application.DoEvents();
-                preview = Get<PictureBox>(form, "pictureBoxCameraPreview").Image;
+                var box = Get<PictureBox>(form, "pictureBoxCameraPreview");
+                for (int i = 0; i < 40 && !(box.Image?.Width > 16); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                preview = box.Image;
                 form.Close();
             });
+            SynchronizationContext.SetSynchronizationContext(testContext);
 
             Assert.True(preview?.Width > 16);
         }
@@ -410,10 +417,13 @@ namespace SelviRio.Tests
                     Call(selector, "TreeView_Disp_MouseDoubleClick", Zones(selector), new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                     refused.Add(chosen.Nodes.Count);
                 }
-                Pick(selector, "", "South side");
+                ClickZone(selector, "South side");
+                Call(selector, "Button_To_Click", null, EventArgs.Empty);
+                refused.Add(chosen.Nodes.Count);
+                selector.Close();
             });
 
-            Assert.Equal(new[] { 0, 0, 0 }, refused);
+            Assert.Equal(new[] { 0, 0, 0, 1 }, refused);
         }
 
         [Fact]
