@@ -40,7 +40,6 @@ namespace SelviRio.Tests
 
         public IntegrationServiceTests()
         {
-            PostToThisThread();
             ClosePages();
             NewSite();
             Save(new SelviRioItem(StartManager().GetItems().Single()), Online, new ZoneMapping { Id = 1, ZoneId = 301, ZoneName = "Entrance", MapId = "map-1", Cameras = { new MilestoneCamera { Id = Guid.NewGuid().ToString(), Name = "Gate" } } });

@@ -24,6 +24,7 @@ namespace SelviRio.Tests
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
+            PostToThisThread();
             string folder = Path.Combine(Path.GetTempPath(), "selvirio-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("VIDEOOS_STUB_DATA", folder);
