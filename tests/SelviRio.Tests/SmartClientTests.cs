@@ -110,9 +110,22 @@ namespace SelviRio.Tests
             Assert.Equal(SettingsPanel.SelviRioSCSettings.MapType.XProtect, Background.SCSettings?.SelectedMap);
         }
 
-        [Fact]
-        public async Task LoginIsCheckedWithTheServerAndLeftForTheMapsView()
+        /// <summary>Waits for the plug-in's task while this thread pumps the WinForms continuations it may post.</summary>
+        private static T Pumped<T>(Task<T> task)
         {
+            while (!task.IsCompleted)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return task.Result;
+        }
+
+        [Fact]
+        public void LoginIsCheckedWithTheServerAndLeftForTheMapsView()
+        {
+            SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+            TestHost.PostToThisThread();
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             string address = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
@@ -122,9 +135,9 @@ namespace SelviRio.Tests
             SelviRioServer.Program.Start(new Uri(address).Port, dataFile);
             File.Delete(dataFile);
 
-            Assert.False(await SelviRioLogInWindow.LogIn(address, "operator", "wrong", false));
+            Assert.False(Pumped(SelviRioLogInWindow.LogIn(address, "operator", "wrong", false)));
             Assert.Equal("failedLogin", Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true).Name);
-            Assert.True(await SelviRioLogInWindow.LogIn(address, "operator", "pw1", false));
+            Assert.True(Pumped(SelviRioLogInWindow.LogIn(address, "operator", "pw1", false)));
 
             // As the Maps view reads it: the server from the option's element name, its login from the credentials file.
             string baseAddress = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true).Name.ReplaceUnderscores();
