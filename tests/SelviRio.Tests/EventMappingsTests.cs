@@ -32,7 +32,7 @@ namespace SelviRio.Tests
             ""eventTypes"": [ { ""id"": 1, ""name"": ""Zone entry"" }, { ""id"": 2, ""name"": ""Zone exit"" } ],
             ""eventSpecs"": [ { ""id"": 1, ""name"": ""Pump enters hall"", ""eventType"": 1 }, { ""id"": 2, ""name"": ""Pump leaves hall"", ""eventType"": 2 } ] }";
 
-        private static readonly string Address = StartServer();
+        private static readonly string Address = TestHost.StartTrackingServer(Data);
 
         private readonly SelviRioItemManager manager;
         private readonly Item item;
@@ -54,17 +54,6 @@ namespace SelviRio.Tests
             rules = TestHost.Get<UCRules>(panel, "ucRules");
         }
 
-        private static string StartServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string dataFile = Path.GetTempFileName();
-            File.WriteAllText(dataFile, Data);
-            SelviRioServer.Program.Start(port, dataFile);
-            return $"http://127.0.0.1:{port}";
-        }
 
         private static SelviRioServerUserControl Open(SelviRioItemManager manager, Item item)
         {

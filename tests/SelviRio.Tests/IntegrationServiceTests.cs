@@ -31,7 +31,7 @@ namespace SelviRio.Tests
             ""eventSpecs"": [ { ""id"": 11, ""name"": ""Gate opens"", ""eventType"": 1 } ] }";
         private const string Closed = "http://127.0.0.2:9";
 
-        private static readonly string Online = StartServer();
+        private static readonly string Online = TestHost.StartTrackingServer(Data);
         private static readonly HashSet<SelviRioServerUserControl> ClosedPages = new HashSet<SelviRioServerUserControl>();
         private readonly IntegrationService.Service service = new IntegrationService.Service();
         private readonly SelviRioItemManager manager;
@@ -74,17 +74,6 @@ namespace SelviRio.Tests
             running = false;
         }
 
-        private static string StartServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string dataFile = Path.GetTempFileName();
-            File.WriteAllText(dataFile, Data);
-            SelviRioServer.Program.Start(port, dataFile);
-            return $"http://127.0.0.1:{port}";
-        }
 
         private static void Save(SelviRioItem item, string address, params ZoneMapping[] mappings)
         {

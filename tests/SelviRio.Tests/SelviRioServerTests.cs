@@ -22,20 +22,8 @@ namespace SelviRio.Tests
             ""eventTypes"": [ { ""id"": 5, ""name"": ""Zone entry"" }, { ""id"": 6, ""name"": ""Zone exit"" } ],
             ""eventSpecs"": [ { ""id"": 50, ""name"": ""Pump enters hall"", ""eventType"": 5 } ] }";
 
-        private static readonly string BaseAddress = StartServer();
+        private static readonly string BaseAddress = TestHost.StartTrackingServer(Data);
 
-        private static string StartServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string dataFile = Path.GetTempFileName();
-            File.WriteAllText(dataFile, Data);
-            SelviRioServer.Program.Start(port, dataFile);
-            File.Delete(dataFile);
-            return $"http://127.0.0.1:{port}";
-        }
 
         private static SelviRioHTTPClient Client(string password = "pw1") => SelviRioHttpClientProvider.Instance.GetSelviRioHttpClientFor(
             new SelviRioSettings { AeroIP = BaseAddress, AeroUsername = "operator", AeroPassword = password });

@@ -126,14 +126,7 @@ namespace SelviRio.Tests
         {
             SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
             TestHost.PostToThisThread();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string address = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
-            probe.Stop();
-            string dataFile = Path.GetTempFileName();
-            File.WriteAllText(dataFile, @"{ ""user"": ""operator"", ""password"": ""pw1"" }");
-            SelviRioServer.Program.Start(new Uri(address).Port, dataFile);
-            File.Delete(dataFile);
+            string address = TestHost.StartTrackingServer(@"{ ""user"": ""operator"", ""password"": ""pw1"" }");
 
             Assert.False(Pumped(SelviRioLogInWindow.LogIn(address, "operator", "wrong", false)));
             Assert.Equal("failedLogin", Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true).Name);

@@ -65,6 +65,27 @@ namespace SelviRio.Tests
             }
         }
 
+        /// <summary>A loopback port nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Starts the tracking server replacement in process on a free port with this data; returns its address.</summary>
+        public static string StartTrackingServer(string data)
+        {
+            int port = FreePort();
+            string dataFile = Path.GetTempFileName();
+            File.WriteAllText(dataFile, data);
+            SelviRioServer.Program.Start(port, dataFile);
+            File.Delete(dataFile);
+            return $"http://127.0.0.1:{port}";
+        }
+
         /// <summary>A private field (usually a designer control) of a plug-in object.</summary>
         public static T Get<T>(object owner, string name)
         {

@@ -30,7 +30,7 @@ namespace SelviRio.Tests
             ""eventTypes"": [ { ""id"": 1, ""name"": ""Zone entry"" }, { ""id"": 3, ""name"": ""Tamper"" } ],
             ""eventSpecs"": [ { ""id"": 60, ""name"": ""Forklift enters ramp"", ""eventType"": 1 }, { ""id"": 62, ""name"": ""Tag tampered"", ""eventType"": 3 } ] }";
 
-        private readonly int _port = FreePort();
+        private readonly int _port = TestHost.FreePort();
         private readonly SelviRioItem _item;
         private HttpListener _server;
 
@@ -61,14 +61,6 @@ namespace SelviRio.Tests
 
         public void Dispose() => _server?.Close();
 
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         /// <summary>(Re)starts the server replacement with its data file, after the given renames.</summary>
         private void StartServer(params string[] renames)

@@ -33,21 +33,10 @@ namespace SelviRio.Tests
                 { ""id"": 71, ""name"": ""South side"" } ] },
             { ""id"": 8, ""name"": ""Depot"", ""zones"": [ { ""id"": 80, ""name"": ""Loading bay"", ""children"": [ { ""id"": 801, ""name"": ""Bay 1"" } ] } ] } ] }";
 
-        private static readonly string BaseAddress = StartServer();
+        private static readonly string BaseAddress = TestHost.StartTrackingServer(Data);
         private readonly string site = NewSite();
         private int changes;
 
-        private static string StartServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string dataFile = Path.GetTempFileName();
-            File.WriteAllText(dataFile, Data);
-            SelviRioServer.Program.Start(port, dataFile);
-            return $"http://127.0.0.1:{port}";
-        }
 
         /// <summary>Loads the plug-in whose server entry, saved in an earlier run, points at the tracking server and holds these mappings.</summary>
         private SelviRioItemManager Start(params ZoneMapping[] saved)
