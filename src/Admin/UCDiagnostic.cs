@@ -258,27 +258,28 @@ namespace SelviRio.Plugins.Admin
 
         internal void RefreshListView()
         {
-            try
+            // The list is reloaded after a one-second wait, on the control's own thread. The success
+            // message appears only when a test event was sent, and the flag is cleared so it appears
+            // once per send.
+            Thread t = new Thread(new ThreadStart(async () =>
             {
-                // The list is reloaded after a one-second wait. The success message appears only
-                // when a test event was sent, and the flag is cleared so it appears once per send.
-                Thread t = new Thread(new ThreadStart(async () =>
+                try
                 {
                     await Task.Delay(1000);
-                    this.BuildListView();
+                    this.Invoke(new Action(this.BuildListView));
 
                     if (sentTestEvent)
                     {
-                        MessageBox.Show(SelviRio.Plugins.Properties.LangUCGlobal.UCDiag_MessageProcessed);
                         sentTestEvent = false;
+                        MessageBox.Show(SelviRio.Plugins.Properties.LangUCGlobal.UCDiag_MessageProcessed);
                     }
-                }));
-                t.Start();
-            }
-            catch (Exception ex)
-            {
-                Logger.Log($"Error in RefreshListView: {ex.Message}", false);
-            }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log($"Error in RefreshListView: {ex.Message}", false);
+                }
+            }));
+            t.Start();
         }
 
         internal void ShowErrorMessageWindow(DiagnosticsEventProcessingFailedCommand eventFailure)
@@ -325,7 +326,7 @@ namespace SelviRio.Plugins.Admin
             bounds.Inflate(-2, 0);
             const TextFormatFlags flags =
                         TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
-            renderer.DrawText(e.Graphics, bounds, e.Header.Text, false, flags);
+            TextRenderer.DrawText(e.Graphics, e.Header.Text, e.Font, bounds, e.ForeColor, flags);
         }
 
         private void LW_RuleList_DrawItem(object sender, DrawListViewItemEventArgs e)

@@ -380,7 +380,7 @@ namespace SelviRio.Plugins.Admin
 
             bounds.Inflate(-2, 0);
             var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
-            renderer.DrawText(e.Graphics, bounds, e.Header.Text, false, flags);
+            TextRenderer.DrawText(e.Graphics, e.Header.Text, e.Font, bounds, e.ForeColor, flags);
         }
 
         private void LW_ServerList_DrawItem(object sender, DrawListViewItemEventArgs e)
@@ -542,11 +542,11 @@ namespace SelviRio.Plugins.Admin
             // handler prefixes offline with a symbol, so in that case the online message is shown.
             if (Lbl_HealthState.Text == Properties.LangUCGlobal.HealthState_Offline)
             {
-                MessageBox.Show(Properties.LangUCGlobal.UCRoot_MessageSaveSettingsOffline);
+                BeginInvoke((Action)(() => MessageBox.Show(Properties.LangUCGlobal.UCRoot_MessageSaveSettingsOffline)));
             }
             else
             {
-                MessageBox.Show(Properties.LangUCGlobal.UCRoot_MessageSaveSettings);
+                BeginInvoke((Action)(() => MessageBox.Show(Properties.LangUCGlobal.UCRoot_MessageSaveSettings)));
             }
         }
 

@@ -178,9 +178,8 @@ namespace SelviRio.Plugins.Admin
         private void btnAddZoneMapping_Click(object sender, EventArgs e)
         {
             var newZoneMapping = new ZoneMapping();
-            // The id is the count plus one, so after a deletion it can match the id of a mapping
-            // that still exists.
-            newZoneMapping.Id = selviRioSettings.ZoneMappings.Count + 1;
+            // The id is one more than the highest id in use, so it never repeats one that exists.
+            newZoneMapping.Id = selviRioSettings.ZoneMappings.Select(m => m.Id).DefaultIfEmpty(0).Max() + 1;
             var zoneMappingForm = new ZoneMappingForm(ZoneMappingFormOpenMode.Add, maps, newZoneMapping, MainUC);
             if (zoneMappingForm.ShowDialog() == DialogResult.OK)
             {

@@ -223,7 +223,7 @@ namespace SelviRio.Plugins.Admin
                             // subtree. That costs about zones × nodes comparisons per level.
                             foreach (TreeNode c in n.Nodes)
                             {
-                                if (c.Tag != null)
+                                if (c.Tag != null && c.Name != "map")
                                 {
                                     // The break only leaves the current level. Deeper levels are
                                     // still searched through the recursion, and NodeAlreadyPresent
@@ -249,7 +249,7 @@ namespace SelviRio.Plugins.Admin
                     {
                         foreach (TreeNode c in n.Nodes)
                         {
-                            if (c.Tag != null)
+                            if (c.Tag != null && c.Name != "map")
                             {
                                 if (c.Tag.ToString() == SelectedZone.ZoneId.ToString() && !NodeAlreadyPresent(treeView_Sel.Nodes, c))
                                 {

@@ -27,7 +27,7 @@ namespace VideoOS.Platform
 
     public static class Kind
     {
-        public static readonly Guid Camera = new Guid("5135ba21-f1dc-4321-806a-6ce2017343c0");
+        public static readonly Guid Camera = new Guid("4a13e671-34d5-431c-8398-660537bd3906");
         public static readonly Guid Server = new Guid("36e4b8f5-1a7f-4c61-9b38-b4e1e4f5d0a2");
     }
 

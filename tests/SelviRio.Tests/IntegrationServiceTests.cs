@@ -42,7 +42,8 @@ namespace SelviRio.Tests
         {
             ClosePages();
             NewSite();
-            Save(new SelviRioItem(StartManager().GetItems().Single()), Online, new ZoneMapping { Id = 1, ZoneId = 301, ZoneName = "Entrance", MapId = "map-1", Cameras = { new MilestoneCamera { Id = Guid.NewGuid().ToString(), Name = "Gate" } } });
+            Save(new SelviRioItem(StartManager().GetItems().Single()), Online, new ZoneMapping { Id = 1, ZoneId = 301, ZoneName = "Entrance", MapId = "map-1", Cameras = { new MilestoneCamera { Id = Guid.NewGuid().ToString(), Name = "Gate" } } },
+                new ZoneMapping { Id = 2, ZoneId = 302, ZoneName = "Hall", MapId = "map-1", Cameras = { new MilestoneCamera { Id = Guid.NewGuid().ToString(), Name = "Lift" } } });
             Save(new SelviRioItem(new Item(new FQID
             {
                 ServerId = Configuration.Instance.ServerFQID.ServerId, FolderType = FolderType.No, Kind = SelviRio.Plugins.SelviRioDefinition.SelviRioKind, ObjectId = Guid.NewGuid()
@@ -95,15 +96,16 @@ namespace SelviRio.Tests
 
         /// <summary>
         /// Runs an action and pumps until the dialogs it leads to (on any thread; pages left open by other tests show their
-        /// own) have shown and been closed; returns the first one's text.
+        /// own) have shown and been closed; returns their texts.
         /// </summary>
-        private static string NextDialog(Action action)
+        private static List<string> Dialogs(Action action)
         {
             var quiet = new Stopwatch();
-            var texts = WithDialogs(() => { action(); Assert.True(WaitFor(() => quiet.ElapsedMilliseconds > 1000, 20)); },
+            return WithDialogs(() => { action(); Assert.True(WaitFor(() => quiet.ElapsedMilliseconds > 1000, 20)); },
                 form => { quiet.Restart(); form.BeginInvoke((Action)form.Close); });
-            return texts.First();
         }
+
+        private static string NextDialog(Action action) => Dialogs(action).First();
 
         /// <summary>Selects an entry in the tree: the host makes the detail page once and fills it with each item selected.</summary>
         private SelviRioServerUserControl Open(string address)
@@ -187,11 +189,15 @@ namespace SelviRio.Tests
                 }));
             });
 
-            Assert.Equal(LangUCGlobal.UCDiag_MessageProcessed, NextDialog(Get<Button>(tab, "Btn_SendTestEvent").PerformClick));
-            Assert.Contains("Gate|Zone exit Test|Zone exit", Rows(tab));
+            // The event falls in both mapped zones: two alarms, each listed once, and one "processed" message.
+            Assert.Equal(new[] { LangUCGlobal.UCDiag_MessageProcessed }, Dialogs(Get<Button>(tab, "Btn_SendTestEvent").PerformClick));
+            var rows = Rows(tab);
+            Assert.Equal(rows.Distinct(), rows);
+            Assert.Contains("Gate|Zone exit Test|Zone exit", rows);
+            Assert.Contains("Lift|Zone exit Test|Zone exit", rows);
             var alarms = new AlarmClientManager().GetAlarmClient(null);
-            var alarm = alarms.Get(alarms.GetAlarmLines(0, 1, new AlarmFilter()).Single().Id);
-            Assert.Equal($"SelviRio SelviRio map-1&{Online}&&Entrance&Zone exit Test&Zone exit", $"{alarm.CategoryName} {alarm.Vendor.Name} {alarm.Vendor.CustomData}");
+            var raised = alarms.GetAlarmLines(0, 2, new AlarmFilter()).Select(line => alarms.Get(line.Id));
+            Assert.Contains($"SelviRio SelviRio map-1&{Online}&&Entrance&Zone exit Test&Zone exit", raised.Select(alarm => $"{alarm.CategoryName} {alarm.Vendor.Name} {alarm.Vendor.CustomData}"));
         }
 
         [Theory]

@@ -129,8 +129,9 @@ namespace SelviRio.Tests
             var row = TestHost.Get<ListView>(overview, "LW_ServerList").Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { item.Name, "http://tracking.example:5080" }, new[] { row.SubItems[0].Text, row.SubItems[1].Text });
 
-            var shown = TestHost.WithDialogs(() => TestHost.Get<NumericUpDown>(overview, "NUD_QueueSize").Value = 7);
-            Assert.Equal(new[] { LangUCGlobal.UCRoot_MessageSaveSettings }, shown);
+            // The confirmation comes after the change has been handled: a box shown inside it kept a spin arrow repeating.
+            Assert.Empty(TestHost.WithDialogs(() => TestHost.Get<NumericUpDown>(overview, "NUD_QueueSize").Value = 7));
+            Assert.Equal(new[] { LangUCGlobal.UCRoot_MessageSaveSettings }, TestHost.WithDialogs(Application.DoEvents));
             Assert.Equal("7", Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition.SelviRioQueueSizePropertyID, false).InnerText);
             Assert.Contains("SelviRio_AdminUpdatedSettings", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("VIDEOOS_STUB_DATA"), "audit.log")));
         }

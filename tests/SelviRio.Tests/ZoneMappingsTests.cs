@@ -31,7 +31,8 @@ namespace SelviRio.Tests
                 { ""id"": 70, ""name"": ""North side"", ""children"": [ { ""id"": 701, ""name"": ""Lobby"" },
                     { ""id"": 702, ""name"": ""Gallery"", ""children"": [ { ""id"": 7021, ""name"": ""Gallery East"" }, { ""id"": 7022, ""name"": ""Gallery West"" } ] } ] },
                 { ""id"": 71, ""name"": ""South side"" } ] },
-            { ""id"": 8, ""name"": ""Depot"", ""zones"": [ { ""id"": 80, ""name"": ""Loading bay"", ""children"": [ { ""id"": 801, ""name"": ""Bay 1"" } ] } ] } ] }";
+            { ""id"": 8, ""name"": ""Depot"", ""zones"": [ { ""id"": 80, ""name"": ""Loading bay"", ""children"": [ { ""id"": 801, ""name"": ""Bay 1"" } ] },
+                { ""id"": 8, ""name"": ""Yard"" } ] } ] }";
 
         private static readonly string BaseAddress = TestHost.StartTrackingServer(Data);
         private readonly string site = NewSite();
@@ -416,6 +417,21 @@ namespace SelviRio.Tests
         }
 
         [Fact]
+        public void AStoredZoneWhoseIdIsAMapsIdIsPreselectedAsThatZoneInBothModes()
+        {
+            var preselected = new List<string>();
+            void Read(ZoneSelectorForm selector)
+            {
+                preselected.AddRange(Get<TreeView>(selector, "treeView_Sel").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                selector.Close();
+            }
+            WithForms<ZoneSelectorForm>(() => new ZoneSelectorForm(new ZoneMapping { ZoneId = 8, ZoneName = "Yard" }, Server()).ShowDialog(), Read);
+            WithForms<ZoneSelectorForm>(() => new ZoneSelectorForm(Server(), new EventMappingZoneCondition { Zones = { new EventMappingZone { Id = 8, Name = "Yard" } } }, null).ShowDialog(), Read);
+
+            Assert.Equal(new[] { "Yard", "Yard" }, preselected);
+        }
+
+        [Fact]
         public void RemovingWhileFilteredRemovesTheShownMappingAndKeepsTheRest()
         {
             var tab = Open(Start(Mapping(1, 701, "Lobby", "Warehouse", "A1 Lab"), Mapping(2, 71, "South side", null, "P Gate"),
@@ -428,6 +444,15 @@ namespace SelviRio.Tests
 
             Assert.Equal(new[] { "Bay 1|Site plan|1", "Lobby|Warehouse|1" }, Rows(tab));
             Assert.Equal(new[] { 1, 3 }, Get<SelviRioSettings>(tab, "selviRioSettings").ZoneMappings.Select(m => m.Id));
+
+            // A mapping added after the removal takes a new id, not the count plus one (3, already in use).
+            WithForms<ZoneMappingForm>(() => Get<Button>(tab, "btnAdd").PerformClick(), form =>
+            {
+                SelectZone(form, selector => Pick(selector, "", "South side"));
+                Arrow(form, "P Gate");
+                Get<Button>(form, "btnSave").PerformClick();
+            });
+            Assert.Equal(new[] { 1, 3, 4 }, Get<SelviRioSettings>(tab, "selviRioSettings").ZoneMappings.Select(m => m.Id));
         }
     }
 }
