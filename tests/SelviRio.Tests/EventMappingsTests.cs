@@ -44,7 +44,7 @@ namespace SelviRio.Tests
             TestHost.NewSite();
             manager = TestHost.StartManager();
             item = manager.GetItems().Single();
-            panel = Open(manager, item);
+            panel = TestHost.Open(manager, item);
             var settings = TestHost.Get<UCSettings>(panel, "ucSettings");
             Click(settings, "Btn_Edit");
             TestHost.Get<TextBox>(settings, "Tb_ServerAddress").Text = Address;
@@ -54,13 +54,6 @@ namespace SelviRio.Tests
             rules = TestHost.Get<UCRules>(panel, "ucRules");
         }
 
-
-        private static SelviRioServerUserControl Open(SelviRioItemManager manager, Item item)
-        {
-            var page = TestHost.Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
-            manager.FillUserControl(item);
-            return page;
-        }
 
         private static void Click(Control owner, string button) => TestHost.Get<Button>(owner, button).PerformClick();
 
@@ -287,7 +280,7 @@ namespace SelviRio.Tests
             Assert.True(manager.ValidateAndSaveUserControl());
 
             Configuration.Instance.RefreshConfiguration(SelviRioDefinition.SelviRioKind);
-            var reopened = Open(TestHost.StartManager(), item);
+            var reopened = TestHost.Open(TestHost.StartManager(), item);
 
             Assert.Equal(saved, JsonConvert.SerializeObject(reopened.MappedRules));
         }
@@ -303,7 +296,7 @@ namespace SelviRio.Tests
             Assert.True(manager.ValidateAndSaveUserControl());
 
             Configuration.Instance.RefreshConfiguration(SelviRioDefinition.SelviRioKind);
-            Assert.Empty(Open(TestHost.StartManager(), item).MappedRules);
+            Assert.Empty(TestHost.Open(TestHost.StartManager(), item).MappedRules);
         }
 
         [Fact]

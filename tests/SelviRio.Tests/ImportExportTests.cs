@@ -45,8 +45,7 @@ namespace SelviRio.Tests
             });
             item.SaveConfig();
             _manager = TestHost.StartManager();
-            _panel = TestHost.Show((SelviRioServerUserControl)_manager.GenerateDetailUserControl());
-            _manager.FillUserControl(item);
+            _panel = TestHost.Open(_manager, item);
             _page = TestHost.Get<UCImportExport>(_panel, "ucImportExport");
             Tab(3);
         }

@@ -23,13 +23,6 @@ namespace SelviRio.Tests
         public ManagementClientTests() => TestHost.NewSite();
 
         /// <summary>Opens an item's panel as the host does on selection; the panel is shown so that it loads.</summary>
-        private static SelviRioServerUserControl Open(SelviRioItemManager manager, Item item)
-        {
-            var panel = TestHost.Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
-            manager.FillUserControl(item);
-            return panel;
-        }
-
         private static FQID NewFQID() => new FQID
         {
             ServerId = Configuration.Instance.ServerFQID.ServerId, FolderType = FolderType.No, Kind = SelviRioDefinition.SelviRioKind, ObjectId = Guid.NewGuid()
@@ -56,7 +49,7 @@ namespace SelviRio.Tests
 
             Item second = manager.CreateItem(null, NewFQID());
             Item third = manager.CreateItem(null, NewFQID());
-            Open(manager, second);
+            TestHost.Open(manager, second);
             manager.SetItemName("Warehouse");
             Assert.True(manager.ValidateAndSaveUserControl());
             manager.DeleteItem(third);
@@ -69,7 +62,7 @@ namespace SelviRio.Tests
         public void EntryPanelShowsItsFiveTabs()
         {
             var manager = TestHost.StartManager();
-            var panel = Open(manager, manager.GetItems().Single());
+            var panel = TestHost.Open(manager, manager.GetItems().Single());
             var tabs = TestHost.Get<TabControl>(panel, "tabControl");
 
             Assert.Equal(new[] { LangUCGlobal.SelviRioServerUC_TBP_Settings, LangUCGlobal.SelviRioServerUC_TBP_Zones, LangUCGlobal.SelviRioServerUC_TBP_Rules,
@@ -83,7 +76,7 @@ namespace SelviRio.Tests
         {
             var manager = TestHost.StartManager();
             Item item = manager.GetItems().Single();
-            var panel = Open(manager, item);
+            var panel = TestHost.Open(manager, item);
             var settings = TestHost.Get<UCSettings>(panel, "ucSettings");
             var edit = TestHost.Get<Button>(settings, "Btn_Edit");
             var save = TestHost.Get<Button>(settings, "Btn_Save");
@@ -112,7 +105,7 @@ namespace SelviRio.Tests
             Assert.Equal("s3cret", EncryptionUtils.DecryptString(credentials.AeroPassword));
 
             Configuration.Instance.RefreshConfiguration(SelviRioDefinition.SelviRioKind);
-            var reopened = TestHost.Get<UCSettings>(Open(TestHost.StartManager(), item), "ucSettings");
+            var reopened = TestHost.Get<UCSettings>(TestHost.Open(TestHost.StartManager(), item), "ucSettings");
             Assert.Equal("https://tracking.example", TestHost.Get<TextBox>(reopened, "Tb_ServerAddress").Text);
             Assert.Equal("operator", TestHost.Get<TextBox>(reopened, "TB_ServerUser").Text);
         }

@@ -50,6 +50,14 @@ namespace SelviRio.Tests
             return page;
         }
 
+        /// <summary>Selects an entry in the tree: the host makes the detail page and fills it with the item.</summary>
+        public static SelviRioServerUserControl Open(SelviRioItemManager manager, Item item)
+        {
+            var page = Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
+            manager.FillUserControl(item);
+            return page;
+        }
+
         /// <summary>
         /// Makes WinForms' synchronization context post to the current thread: under Mono one control, made on the first UI
         /// thread, receives every await continuation, and xunit may run a test on another thread, which alone pumps.

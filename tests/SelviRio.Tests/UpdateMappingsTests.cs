@@ -79,8 +79,7 @@ namespace SelviRio.Tests
         private void SaveLogin(string password)
         {
             var manager = TestHost.StartManager();
-            var panel = TestHost.Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
-            manager.FillUserControl(_item);
+            var panel = TestHost.Open(manager, _item);
             TestHost.Call(panel, "SaveCredentials", "operator", password);
             manager.ReleaseUserControl();
         }

@@ -53,8 +53,7 @@ namespace SelviRio.Tests
         /// <summary>Selects the entry and its Zone mappings tab, as the user does, and waits for the host's map list.</summary>
         private static UCZoneMappings Open(SelviRioItemManager manager)
         {
-            var panel = Show((SelviRioServerUserControl)manager.GenerateDetailUserControl());
-            manager.FillUserControl(manager.GetItems().Single());
+            var panel = TestHost.Open(manager, manager.GetItems().Single());
             panel.SaveCredentials(User, Password);
             Get<TabControl>(panel, "tabControl").SelectedIndex = 1;
             var tab = Get<UCZoneMappings>(panel, "ucZoneMappings");
