@@ -271,7 +271,8 @@ namespace SelviRio.Plugins.Admin
         private void Btn_SelectMilestoneEvents_Click(object sender, EventArgs e)
         {
             Form dialog = new Form();
-            UCSelectXProtectEvents UC = new UCSelectXProtectEvents(selectedXProtectEvents, this);
+            // The picker gets copies of the selected events, so its name refresh reaches this list only on OK.
+            UCSelectXProtectEvents UC = new UCSelectXProtectEvents(selectedXProtectEvents.Select(ev => new XProtectEvent { Id = ev.Id, Name = ev.Name, IsUserDefined = ev.IsUserDefined }), this);
             dialog.Controls.Add(UC);
             // The size of the non-client frame is measured on the new form before it is resized.
             // Adding it to the child control's size makes the client area exactly fit the control.
@@ -287,13 +288,13 @@ namespace SelviRio.Plugins.Admin
             dialog.Text = LangUCGlobal.UCXProtectEvents_Lbl_Title;
             dialog.StartPosition = FormStartPosition.CenterParent;
 
-            // The event text is refreshed only on OK. The child control gets
-            // selectedXProtectEvents itself, though, so changes it makes to that list stay even on
-            // cancel.
+            // The event text is refreshed only on OK, the only result that changes
+            // selectedXProtectEvents.
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 TB_MilestoneEvents.Text = String.Join(", ", selectedXProtectEvents.Select(ev => ev.Name));
             }
+            dialog.Dispose();
         }
 
         private void Btn_SelectAeroEvent_Click(object sender, EventArgs e)
@@ -316,6 +317,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCEventNames_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
             TB_SelviRioEventNames.Text = eventNamesCondition.IsNameFieldCondition ? GetFormattedNameCondition(eventNamesCondition.Operator, eventNamesCondition.Value)
                                                                                   : String.Join(", ", eventNamesCondition.SelvirioEventNames.Select(eventName => eventName.Name));
         }
@@ -338,6 +340,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCZone_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
             TB_Zones.Text = zoneCondition.IsNameFieldCondition ? GetFormattedNameCondition(zoneCondition.Operator, zoneCondition.Value)
                                                               : String.Join(", ", zoneCondition.Zones.Select(zone => zone.Name));
         }
@@ -360,6 +363,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCCat_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
             TB_AssetCategory.Text = assetCategoryCondition.IsNameFieldCondition ? GetFormattedNameCondition(assetCategoryCondition.Operator, assetCategoryCondition.Value)
                                                                                 : String.Join(", ", assetCategoryCondition.Categories.Select(category => category.Name));
         }
@@ -382,6 +386,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCAssets_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
             TB_Assets.Text = assetCondition.IsNameFieldCondition ? GetFormattedNameCondition(assetCondition.Operator, assetCondition.Value)
                                                                 : String.Join(", ", assetCondition.Assets.Select(asset => asset.Name));
         }
@@ -404,6 +409,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCEventTypes_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
             TB_EventTypes.Text = eventTypeCondition.IsNameFieldCondition ? GetFormattedNameCondition(eventTypeCondition.Operator, eventTypeCondition.Value)
                                                                          : String.Join(", ", eventTypeCondition.EventTypes.Select(eventType => eventType.Name));
         }
@@ -426,6 +432,7 @@ namespace SelviRio.Plugins.Admin
             dialog.Icon = Resources.SelviRio_1;
             dialog.Text = LangUCGlobal.UCPath_lblSubtitle;
             dialog.ShowDialog();
+            dialog.Dispose();
 
             TB_LocationPath.Text = string.IsNullOrWhiteSpace(pathCondition.Value) ? null : $"Path {pathCondition.Operator} {pathCondition.Value}";
         }
@@ -466,9 +473,7 @@ namespace SelviRio.Plugins.Admin
 
         private void btnSave_Paint(object sender, PaintEventArgs e)
         {
-            // The text is drawn into the clip rectangle, which is the whole button only when the
-            // whole button is repainted.
-            DrawButtonText(e.Graphics, e.ClipRectangle, (System.Windows.Forms.Button)sender, LangUCGlobal.Btn_Save);
+            DrawButtonText(e.Graphics, ((System.Windows.Forms.Button)sender).ClientRectangle, (System.Windows.Forms.Button)sender, LangUCGlobal.Btn_Save);
         }
 
         #endregion

@@ -87,8 +87,10 @@ namespace SelviRio.Plugins.Admin
  
         private void Btn_Select_Click(object sender, EventArgs e)
         {
-            AssetSelectorForm nameList = new AssetSelectorForm(true, this.MainUC, null, this, null, condition);
-            nameList.ShowDialog();
+            using (AssetSelectorForm nameList = new AssetSelectorForm(true, this.MainUC, null, this, null, condition))
+            {
+                nameList.ShowDialog();
+            }
             // Refreshed after the dialog closes whatever its result, because the selector gets the
             // condition and may have changed its categories.
             txtSelect.Text = String.Join(", ", this.condition.Categories.Select(category => category.Name));
@@ -137,7 +139,7 @@ namespace SelviRio.Plugins.Admin
 
         private void btnSelect_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Select);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Select);
         }
 
         /// <summary> 

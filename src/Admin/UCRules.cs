@@ -194,7 +194,8 @@ namespace SelviRio.Plugins.Admin
                 
                 foreach (var rule in MainUC.MappedRules)
                 {
-                    if(rule.Id == LW_RuleList.SelectedItems[0].Tag.ToString())
+                    // A rule that is already active (the toggle only follows a new selection) is no change.
+                    if(rule.Id == LW_RuleList.SelectedItems[0].Tag.ToString() && !rule.IsActive)
                     {
                         rule.IsActive = true;
                         MainUC.SetSettings(true);
@@ -212,7 +213,7 @@ namespace SelviRio.Plugins.Admin
                 
                 foreach (var rule in MainUC.MappedRules)
                 {
-                    if (rule.Id == LW_RuleList.SelectedItems[0].Tag.ToString())
+                    if (rule.Id == LW_RuleList.SelectedItems[0].Tag.ToString() && rule.IsActive)
                     {
                         rule.IsActive = false;
                         MainUC.SetSettings(true);
@@ -264,6 +265,7 @@ namespace SelviRio.Plugins.Admin
                 }
                 SetUI();
             }
+            form.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -299,6 +301,7 @@ namespace SelviRio.Plugins.Admin
                 }
                 SetUI();
             }
+            form.Dispose();
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -394,12 +397,12 @@ namespace SelviRio.Plugins.Admin
 
         private void btnEdit_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Edit);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Edit);
         }
 
         private void btnRemove_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Remove);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Remove);
         }
     }
 }

@@ -269,10 +269,10 @@ namespace SelviRio.Plugins.Admin
                         {
                             foreach (XProtectEvent xpe in allEvents)
                             {
-                                // Each selected item is matched to allEvents by comparing its
-                                // ToString() with Name, and the first equal name wins. An item
-                                // whose string matches no name is not passed to the parent.
-                                if (obj.ToString() == xpe.Name)
+                                // Each selected item is matched to allEvents by its Id, so events
+                                // that share a name stay apart. An item whose Id matches no event
+                                // is not passed to the parent.
+                                if (((XProtectEvent)obj).Id == xpe.Id)
                                 {
                                     parentUC.selectedXProtectEvents.Add(xpe);
                                     break;

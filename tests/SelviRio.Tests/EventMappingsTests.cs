@@ -302,11 +302,15 @@ namespace SelviRio.Tests
         [Fact]
         public void CancellingAnEditLeavesTheRuleAsItWas()
         {
-            panel.MappedRules.Add(Rule("North gate", true, Events("Pump enters hall")));
+            var rule = Rule("North gate", true, Events("Pump enters hall"));
+            rule.XProtectEvents[0].Name = "Stored name";
+            panel.MappedRules.Add(rule);
             TestHost.Get<TabControl>(panel, "tabControl").SelectedIndex = 2;
             TestHost.Get<ListView>(rules, "LW_RuleList").Items[0].Selected = true;
 
             Play(() => Click(rules, "btnEdit"),
+                On<UCRuleEdit>(edit => Click(edit, "Btn_SelectMilestoneEvents")),
+                On<UCSelectXProtectEvents>(host => Click(host, "Btn_Cancel")),
                 On<UCRuleEdit>(edit => Click(edit, "Btn_SelectAeroEvent")),
                 On<UCRuleEditEvents>(sub => Click(sub, "btnSelect")),
                 On<EventSelectorForm>(selector => { Pick(selector, "Pump leaves hall"); Click(selector, "button_Ok"); }),
@@ -314,6 +318,7 @@ namespace SelviRio.Tests
                 On<UCRuleEdit>(edit => Click(edit, "Btn_CancelRule")));
 
             Assert.Equal("Pump enters hall", panel.MappedRules.Single().Conditions.EventNamesCondition.SelvirioEventNames.Single().Name);
+            Assert.Equal("Stored name", panel.MappedRules.Single().XProtectEvents.Single().Name);
         }
 
         [Fact]
