@@ -72,7 +72,8 @@ namespace SelviRio.Plugins.Admin
             }
             catch (Exception ex)
             {
-                Logger.Log("Unable to add server settings" + ex.Message, false);
+                Logger.Log("Unable to add server settings" + ex.Message, true);
+                throw;
             }
         }
 

@@ -284,7 +284,7 @@ namespace SelviRio.Plugins.Admin
         {
             XmlSerializer serializer = new XmlSerializer(typeof(ImpExSettingsClass));
 
-            using (FileStream fileStream = new FileStream(filePath, FileMode.Open))
+            using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             using (XmlReader xmlReader = XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
             {
                 ImpExSettingsClass settings = (ImpExSettingsClass)serializer.Deserialize(xmlReader);

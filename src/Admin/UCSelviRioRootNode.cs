@@ -439,7 +439,7 @@ namespace SelviRio.Plugins.Admin
 
         private void btnUpdate_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, Properties.LangUCGlobal.UCRoot_UpdateMappings);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Properties.LangUCGlobal.UCRoot_UpdateMappings);
         }
 
         /// <summary>
@@ -538,9 +538,9 @@ namespace SelviRio.Plugins.Admin
                 Logger.Log("Error while saving to Audit: " + exc.Message);
             }
 
-            // This text matches only when the watchdog set the plain offline text. The message
-            // handler prefixes offline with a symbol, so in that case the online message is shown.
-            if (Lbl_HealthState.Text == Properties.LangUCGlobal.HealthState_Offline)
+            // The watchdog sets the plain offline text and the message handler prefixes it with a
+            // symbol, so the end of the text is compared.
+            if (Lbl_HealthState.Text.EndsWith(Properties.LangUCGlobal.HealthState_Offline))
             {
                 BeginInvoke((Action)(() => MessageBox.Show(Properties.LangUCGlobal.UCRoot_MessageSaveSettingsOffline)));
             }
@@ -684,6 +684,7 @@ namespace SelviRio.Plugins.Admin
         private async Task<List<SelviRioAssetDto>> GetAssetsAsync(SelviRioSettings selviRioSettings)
         {
             var allAssets = new List<SelviRioAssetDto>();
+            allAssetCategories.Clear();
 
             var aeroHttpClient = SelviRioHttpClientProvider.Instance.GetSelviRioHttpClientFor(selviRioSettings);
 

@@ -172,6 +172,13 @@ namespace SelviRio.Plugins.Admin
         {
             try
             {
+                // The bus calls this on its own thread; the controls and the countdown belong to the UI thread.
+                if (InvokeRequired)
+                {
+                    BeginInvoke((Action)(() => HandleSelviRioIntegrationServiceInfo(message, destination, sender)));
+                    return null;
+                }
+
                 // Any incoming message counts as a sign of life and resets the offline countdown,
                 // even one that later fails to deserialize or names no matching address.
                 connectionCheckRetryNumber = 0;
@@ -388,7 +395,7 @@ namespace SelviRio.Plugins.Admin
             }
             else
             {
-                // Cancel restores the address, user and password text, but not the certificate
+                // Cancel restores the address, user and password text and the certificate
                 // checkbox.
                 checkServiceTimer.Start();
                 Tb_ServerAddress.BorderStyle = BorderStyle.None;
@@ -399,6 +406,7 @@ namespace SelviRio.Plugins.Admin
                 Tb_ServerAddress.Text = previousAddress;
                 TB_ServerUser.Text = previousUser;
                 TB_ServerPass.Text = previousPass;
+                chkIgnoreCertificateValidation.Checked = IgnoreCertificateValidation;
 
                 Lbl_IPFormatExample.Visible = false;
                 Lbl_IPFormatWarning.Visible = false;
@@ -512,6 +520,9 @@ namespace SelviRio.Plugins.Admin
             checkServiceTimer.Start();
             Btn_Save.Visible = false;
             Btn_Edit.Text = LangUCGlobal.Btn_Edit;
+            Btn_Edit.FlatAppearance.BorderSize = 0;
+            Btn_Edit.BackColor = System.Drawing.Color.FromArgb(255, 0, 118, 168);
+            Btn_Edit.ForeColor = System.Drawing.Color.White;
             // The health display goes back to the connecting state until the next status message
             // or the offline countdown updates it.
             TB_ServerHealth.Text = LangUCGlobal.UCRoot_Lbl_HealthState_Connecting;

@@ -159,8 +159,12 @@ namespace SelviRio.Tests
         {
             var settings = Get<UCSettings>(Open(Online), "ucSettings");
             TextBox health = Get<TextBox>(settings, "TB_ServerHealth"), certificate = Get<TextBox>(settings, "TB_CertificateValue");
+            var writers = new List<int>();
+            health.TextChanged += (s, e) => writers.Add(Thread.CurrentThread.ManagedThreadId);
 
             Assert.True(WaitFor(() => health.Text == LangUCGlobal.HealthState_Running));
+            // The status arrives on the bus's thread; the page writes it on its own.
+            Assert.All(writers, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
             Assert.Equal(Color.Green, health.ForeColor);
             Assert.Equal("✘ " + LangUCGlobal.CertificateState_Missing, certificate.Text);
         }

@@ -111,6 +111,26 @@ namespace SelviRio.Tests
         }
 
         [Fact]
+        public void CancellingAnEditRestoresTheCertificateCheckbox()
+        {
+            var manager = TestHost.StartManager();
+            var panel = TestHost.Open(manager, manager.GetItems().Single());
+            var settings = TestHost.Get<UCSettings>(panel, "ucSettings");
+            var edit = TestHost.Get<Button>(settings, "Btn_Edit");
+            var ignore = TestHost.Get<CheckBox>(settings, "chkIgnoreCertificateValidation");
+
+            edit.PerformClick();
+            ignore.Checked = true;
+            edit.PerformClick();
+            Assert.False(ignore.Checked);
+
+            edit.PerformClick();
+            TestHost.Get<TextBox>(settings, "Tb_ServerAddress").Text = "http://tracking.example";
+            TestHost.Get<Button>(settings, "Btn_Save").PerformClick();
+            Assert.False(panel.selviRioSettings.IgnoreCertificateValidation);
+        }
+
+        [Fact]
         public void OverviewListsTheEntriesAndSavesTheQueueSettingsWithAuditAndConfirmation()
         {
             var manager = TestHost.StartManager();
