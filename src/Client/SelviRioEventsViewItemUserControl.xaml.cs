@@ -64,10 +64,8 @@ namespace SelviRio.Plugins.Client
             SetTableUI();
             
             RefreshAlarmList();
-            // The refresh below is only signalled, and the data arrives later through
-            // AlarmListChanged, so startup is usually already false by then and the first-row
-            // selection in FilterTable may not happen.
-            startup = false;
+            // The refresh above is only signalled, and the data arrives later through
+            // AlarmListChanged, so GrabData clears startup once it has shown that data.
         }
 
         internal void SetAlarmlistHandlers()
@@ -147,22 +145,29 @@ namespace SelviRio.Plugins.Client
             Dispatcher.Invoke(new Action(() =>
             {
                 // The dropdowns are given new collections each time, and the null assignment
-                // forces a rebind; this resets any zone, asset or event type the operator had
-                // selected.
+                // forces a rebind; the zone, asset or event type the operator had selected is
+                // selected again afterwards.
+                var selectedZone = DD_Zone.SelectedItem;
                 var Zones = new ObservableCollection<string>(SelviRioSmartClientBackgroundPlugin.Instance.EventZoneNames);
                 DD_Zone.ItemsSource = null;
                 DD_Zone.ItemsSource = Zones;
+                DD_Zone.SelectedItem = selectedZone;
 
+                var selectedAsset = DD_Asset.SelectedItem;
                 var Assets = new ObservableCollection<string>(SelviRioSmartClientBackgroundPlugin.Instance.AssetNames);
                 DD_Asset.ItemsSource = null;
                 DD_Asset.ItemsSource = Assets;
+                DD_Asset.SelectedItem = selectedAsset;
 
+                var selectedType = DD_EventType.SelectedItem;
                 var EventTypes = new ObservableCollection<string>(SelviRioSmartClientBackgroundPlugin.Instance.EventTypeNames);
                 DD_EventType.ItemsSource = null;
                 DD_EventType.ItemsSource = EventTypes;
+                DD_EventType.SelectedItem = selectedType;
 
 
                 FilterTable();
+                startup = false;
             }));
         }
 
@@ -355,9 +360,9 @@ namespace SelviRio.Plugins.Client
 
                 IEnumerable<AeroAlarmLine> filteredList = SelviRioSmartClientBackgroundPlugin.Instance.GetAlarmLines();
 
-                // When the background plugin returns null or no lines, the table is left unchanged
-                // and keeps showing the previous rows instead of being emptied.
-                if (!filteredList.IsNullOrEmpty())
+                // When the background plugin returns null, the table is left unchanged; no lines
+                // empty it.
+                if (filteredList != null)
                 {
                     //Filter based on selections
                     if (!selectedPriority.IsNullOrEmpty())

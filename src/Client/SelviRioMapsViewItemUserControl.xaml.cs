@@ -114,12 +114,12 @@ namespace SelviRio.Plugins.Client
                             ContainerGrid.UpdateLayout();
                             UpdateLayout();
                             ShowMilestoneMap(messageData.MilestoneMapId);
+
+                            ShowAeroMapRecursive(messageData.SelviRioIP, messageData.SelviRioObjectId);
+
+                            BorderMilestoneMap.Width = BrowserContainer.ActualWidth;
+                            BorderMilestoneMap.Height = BrowserContainer.ActualHeight;
                         });
-
-                        ShowAeroMapRecursive(messageData.SelviRioIP, messageData.SelviRioObjectId);
-
-                        BorderMilestoneMap.Width = BrowserContainer.ActualWidth;
-                        BorderMilestoneMap.Height = BrowserContainer.ActualHeight;
 
                         break;
                     case SettingsPanel.SelviRioSCSettings.MapType.SelviRio:
@@ -212,7 +212,7 @@ namespace SelviRio.Plugins.Client
                                 tempUser = tempUserInfo.username;
                                 tempPass = tempUserInfo.password;
                                 newEventSelected = true;
-                                string temporaryUserUrlEncoded = $"{IP}/asset-manager-web/pages/tempAccessServlet?screenId=locator&hideTopMenu=true&searchValue=" + objectID + "&username=" + tempUser + "&password=" + tempPass;
+                                string temporaryUserUrlEncoded = $"{IP}/asset-manager-web/pages/tempAccessServlet?screenId=locator&hideTopMenu=true&searchValue=" + Uri.EscapeDataString(objectID) + "&username=" + Uri.EscapeDataString(tempUser) + "&password=" + Uri.EscapeDataString(tempPass);
                                 Browser.LoadUrl(temporaryUserUrlEncoded);
                             }
                             else
@@ -220,7 +220,7 @@ namespace SelviRio.Plugins.Client
                                 // Most likely means credentials have to be refreshed. Cleans the dictionary on  LogIn and refreshes file with new Credentials.
                                 // Relogin to SelviRio
                                 Logger.Log("Could not get temporary user. Prompting relogin");
-                                if (VideoOSMessageBox.Show(null, "Milestone XProtect Smart Client", LangUCGlobal.LoginWindow_Warning_Tile, LangUCGlobal.LoginWindow_Warning_InvalidLoginSC, VideoOSMessageBox.Buttons.YesNo).Button == VideoOSMessageBox.ResultButtons.Yes)
+                                if (Dispatcher.Invoke(() => VideoOSMessageBox.Show(null, "Milestone XProtect Smart Client", LangUCGlobal.LoginWindow_Warning_Tile, LangUCGlobal.LoginWindow_Warning_InvalidLoginSC, VideoOSMessageBox.Buttons.YesNo)).Button == VideoOSMessageBox.ResultButtons.Yes)
                                 {
                                     LoginToSelviRio(IP);
 

@@ -156,7 +156,7 @@ namespace SelviRio.Plugins.Client
                 // it asks for 100.
                 int maxFrom = existingSelviRioAlarms.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
                 var alarmLines = AlarmClient?.GetAlarmLines(0, maxFrom, new AlarmFilter());
-                if (!alarmLines.IsNullOrEmpty() && _alarmLines.FirstOrDefault().LocalId != alarmLines[0].LocalId)
+                if (!alarmLines.IsNullOrEmpty() && _alarmLines.FirstOrDefault()?.LocalId != alarmLines[0].LocalId)
                 {
                     SignalRefreshAlarms();
                 }
@@ -271,11 +271,12 @@ namespace SelviRio.Plugins.Client
 
         /// <summary>
         /// Rebuilds _alarmLines from the two fetched sets. A line that fails to load is logged and
-        /// skipped, so one bad alarm does not empty the list.
+        /// skipped, so one bad alarm does not empty the list. The new list replaces the old one only
+        /// when complete, so GetAlarmLines on another thread never sees it half built.
         /// </summary>
         private void CreateSelviRioAlarmList()
         {
-            _alarmLines.Clear();
+            var alarmLines = new List<AeroAlarmLine>();
 
             foreach (var selviRioAlarmFromUD in existingSelviRioAlarmsFromUD)
             {
@@ -294,7 +295,7 @@ namespace SelviRio.Plugins.Client
                         priorityName = selviRioAlarmFromUD.PriorityName;
                     }
 
-                    _alarmLines.Add(new AeroAlarmLine
+                    alarmLines.Add(new AeroAlarmLine
                     {
                         SelviRioAlarmType = "UserDefined",
                         LocalId = selviRioAlarmFromUD.LocalId,
@@ -306,7 +307,7 @@ namespace SelviRio.Plugins.Client
                         StateField = selviRioAlarmFromUD.State,
                         StateNameField = selviRioAlarmFromUD.StateName,
                         PriorityField = selviRioAlarmFromUD.Priority.ToString(),
-                        TimestampField = ClientControl.Instance.SelectedTimeZoneInfo.BaseUtcOffset == TimeSpan.Zero ? selviRioAlarmFromUD.Timestamp : selviRioAlarmFromUD.Timestamp.ToLocalTime(),
+                        TimestampField = TimeZoneInfo.ConvertTimeFromUtc(selviRioAlarmFromUD.Timestamp, ClientControl.Instance.SelectedTimeZoneInfo),
                         AssignedTo = selviRioAlarmFromUD.AssignedTo,
                         References = alarm.ReferenceList
                     });
@@ -329,9 +330,9 @@ namespace SelviRio.Plugins.Client
                     var zoneName = customData[3];
                     var eventTypeName = customData[5];
                     var priorityName = selviRioAlarm.PriorityName == "High" ? $"● {selviRioAlarm.PriorityName}" : selviRioAlarm.PriorityName;
-                    var timestamp = ClientControl.Instance.SelectedTimeZoneInfo.BaseUtcOffset == TimeSpan.Zero ? selviRioAlarm.Timestamp : selviRioAlarm.Timestamp.ToLocalTime();
+                    var timestamp = TimeZoneInfo.ConvertTimeFromUtc(selviRioAlarm.Timestamp, ClientControl.Instance.SelectedTimeZoneInfo);
 
-                    _alarmLines.Add(new AeroAlarmLine
+                    alarmLines.Add(new AeroAlarmLine
                     {
                         SelviRioAlarmType = "Analytics",
                         LocalId = selviRioAlarm.LocalId,
@@ -366,6 +367,7 @@ namespace SelviRio.Plugins.Client
                     Logger.Log(string.Format("CreateSelviRioAlarmList on existingSelviRioAlarms: {0}", ex), true);
                 }
             }
+            _alarmLines = alarmLines;
         }
 
         private object MapResponseHandler(Message message, FQID destination, FQID sender)
@@ -558,11 +560,11 @@ namespace SelviRio.Plugins.Client
         {
             try
             {
-                // Clearing the flag stops the worker at its next check. The Join below waits at
-                // most 100 ms, and the thread is a background thread, so it does not keep the
-                // process alive.
+                // Clearing the flag and setting the event wakes the worker, which stops at its next
+                // check. The Join below waits at most 100 ms, and the thread is a background
+                // thread, so it does not keep the process alive.
                 _running = false;
-                _alarmLinesResetEvent.Reset();
+                _alarmLinesResetEvent.Set();
                 AlarmClient?.CloseClient();
                 _communicationFilterObjects.ForEach(obj => _messageCommunication.UnRegisterCommunicationFilter(obj));
 

@@ -269,7 +269,8 @@ namespace VideoOS.Platform
     {
         public static ClientControl Instance { get; } = new ClientControl();
 
-        public TimeZoneInfo SelectedTimeZoneInfo => TimeZoneInfo.Local;
+        /// <summary>The time zone the operator chose in the Smart Client; the machine's own until one is chosen.</summary>
+        public TimeZoneInfo SelectedTimeZoneInfo { get; set; } = TimeZoneInfo.Local;
 
         public FQID GeneratePlaybackController() => new FQID { ServerId = Configuration.Instance.ServerFQID.ServerId, ObjectId = Guid.NewGuid() };
 

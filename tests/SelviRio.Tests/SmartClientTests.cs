@@ -14,6 +14,7 @@ using SelviRio.Plugins.Client;
 using SelviRio.Plugins.Properties;
 using VideoOS.Platform;
 using VideoOS.Platform.Data;
+using VideoOS.Platform.Proxy.Alarm;
 using VideoOS.Platform.Proxy.AlarmClient;
 using Xunit;
 
@@ -23,11 +24,13 @@ namespace SelviRio.Tests
     /// The Smart Client side's parts without WPF: the background plug-in's alarm list over the host stand-in's alarm store,
     /// the settings panel's map choice and the login as the Maps view reads them.
     /// </summary>
-    public class SmartClientTests
+    public class SmartClientTests : IDisposable
     {
         private static readonly SelviRioSmartClientBackgroundPlugin Background = StartBackground();
 
         public SmartClientTests() => TestHost.NewSite();
+
+        public void Dispose() => ClientControl.Instance.SelectedTimeZoneInfo = TimeZoneInfo.Local;
 
         /// <summary>The host starts the shared background plug-in once per Smart Client login.</summary>
         private static SelviRioSmartClientBackgroundPlugin StartBackground()
@@ -69,6 +72,8 @@ namespace SelviRio.Tests
         [Fact]
         public void BackgroundPluginListsSelviRioAlarmsWithTheirColumns()
         {
+            // The operator's time zone, not the machine's: times are shown 5:30 ahead of UTC.
+            ClientControl.Instance.SelectedTimeZoneInfo = TimeZoneInfo.CreateCustomTimeZone("UTC+05:30", TimeSpan.FromHours(5.5), "UTC+05:30", "UTC+05:30");
             string asset = "Pump " + Guid.NewGuid().ToString("N");
             Alarm other = Raise("Motion", "A1 Lab");
             Alarm analytics = Raise("SelviRio", "A0 Entrance", $"{Guid.NewGuid()}&http://127.0.0.1:5080&{asset}&North&Pump enters hall&Zone entry");
@@ -79,10 +84,10 @@ namespace SelviRio.Tests
 
             AeroAlarmLine line = lines.Single(a => a.EventHeaderID == analytics.EventHeader.ID);
             Assert.Equal(
-                new[] { analytics.EventHeader.Timestamp.ToLocalTime().ToString(), "● High", "New", "Zone entry", asset, "A0 Entrance", "Ann", analytics.LocalId.ToString(), "North" },
+                new[] { analytics.EventHeader.Timestamp.AddHours(5.5).ToString(), "● High", "New", "Zone entry", asset, "A0 Entrance", "Ann", analytics.LocalId.ToString(), "North" },
                 new[] { line.TimestampFieldString, line.PriorityNameField, line.StateNameField, line.EventTypeField, line.AssetField, line.SourceNameField, line.AssignedTo, line.LocalIdString, line.ZoneName });
             AeroAlarmLine userDefined = lines.Single(a => a.EventHeaderID == external.EventHeader.ID);
-            Assert.Equal("UserDefined Medium 2 External Event Ann", $"{userDefined.SelviRioAlarmType} {userDefined.PriorityNameField} {userDefined.PriorityField} {userDefined.SourceNameField} {userDefined.AssignedTo}");
+            Assert.Equal($"UserDefined Medium 2 External Event Ann {external.EventHeader.Timestamp.AddHours(5.5)}", $"{userDefined.SelviRioAlarmType} {userDefined.PriorityNameField} {userDefined.PriorityField} {userDefined.SourceNameField} {userDefined.AssignedTo} {userDefined.TimestampField}");
             Assert.DoesNotContain(lines, a => a.EventHeaderID == other.EventHeader.ID || a.EventHeaderID == incomplete.EventHeader.ID);
             Assert.Contains(asset, Background.AssetNames);
             Assert.Equal(LangUCGlobal.EventsViewItem_DD_Priority_All, Background.EventZoneNames.First());
@@ -91,6 +96,45 @@ namespace SelviRio.Tests
             Background.AlarmClient.UpdateAlarmValues(analytics.EventHeader.ID, new[] { new KeyValuePair<string, string>("StateInt", "4"), new KeyValuePair<string, string>("StateName", "In Progress") });
             line = WaitForList(l => l.Any(a => a.EventHeaderID == analytics.EventHeader.ID && a.StateField == 4)).Single(a => a.EventHeaderID == analytics.EventHeader.ID);
             Assert.Equal("4 In Progress", $"{line.StateField} {line.StateNameField}");
+        }
+
+        /// <summary>The host's alarm client, holding the plug-in's first read of an alarm until released.</summary>
+        private class HeldAlarmClient : IAlarmClient
+        {
+            public readonly IAlarmClient Inner;
+            public readonly ManualResetEvent Held = new ManualResetEvent(false), Release = new ManualResetEvent(false);
+
+            public HeldAlarmClient(IAlarmClient inner) => Inner = inner;
+            public AlarmLine[] GetAlarmLines(int from, int maxCount, AlarmFilter filter) => Inner.GetAlarmLines(from, maxCount, filter);
+            public Alarm Get(Guid alarmId)
+            {
+                Held.Set();
+                Release.WaitOne();
+                return Inner.Get(alarmId);
+            }
+            public void UpdateAlarmValues(Guid alarmId, KeyValuePair<string, string>[] values) => Inner.UpdateAlarmValues(alarmId, values);
+            public void CloseClient() => Inner.CloseClient();
+        }
+
+        /// <summary>The Events view reads the alarm list at any time; while a refresh loads, it gets the whole last list.</summary>
+        [Fact]
+        public void AlarmListStaysWholeWhileARefreshLoads()
+        {
+            Alarm alarm = Raise("Panic", "External Event");
+            WaitForList(l => l.Any(a => a.EventHeaderID == alarm.EventHeader.ID));
+            var client = new HeldAlarmClient(Background.AlarmClient);
+            Background.AlarmClient = client;
+            try
+            {
+                Background.SignalRefreshAlarms();
+                Assert.True(client.Held.WaitOne(10000));
+                Assert.Contains(Background.GetAlarmLines(), a => a.EventHeaderID == alarm.EventHeader.ID);
+            }
+            finally
+            {
+                Background.AlarmClient = client.Inner;
+                client.Release.Set();
+            }
         }
 
         /// <summary>
