@@ -340,12 +340,12 @@ namespace SelviRio.Plugins.Admin
                     foreach (SelviRioAssetCategory subCategory in category.children)
                     { if (subCategory.id == asset.primaryCategory.id) { exists = true; continue; } }
                     // Add the child to the proper place
-                    if (!exists) { category.children.Add(new SelviRioAssetCategory() { id = asset.primaryCategory.id, name = asset.primaryCategory.name, parent = category, children = null }); }
+                    if (!exists) { category.children.Add(new SelviRioAssetCategory() { id = asset.primaryCategory.id, name = asset.primaryCategory.name, parent = category, children = new List<SelviRioAssetCategory>() }); }
                     // True tells BuildTreeView not to add this category to the top layer.
                     return true;
                 }
                 // else continue searching...
-                else { if (!CollectionUtilities.IsNullOrEmpty(category.children)) { SearchForParentRec(category.children, asset); } }
+                else { if (!CollectionUtilities.IsNullOrEmpty(category.children) && SearchForParentRec(category.children, asset)) { return true; } }
             } // foreach category in assetCategories
 
             // False makes BuildTreeView add the category as a new top-level entry.
@@ -515,8 +515,9 @@ namespace SelviRio.Plugins.Admin
                 treeView_Disp.Nodes[0].Nodes.Clear();
                 foreach (TreeNode node in allCatNodes)
                 {
-                    // Every category is visited, nested ones included, since allCatNodes holds all
-                    // levels.
+                    // Only top-level categories start a walk; nested ones are reached through
+                    // their parent's recursion.
+                    if (allCatNodes.Contains(node.Parent)) { continue; }
                     BuildFilteredTree(node);
                 }
                 treeView_Disp.Nodes[0].ExpandAll();
@@ -527,8 +528,9 @@ namespace SelviRio.Plugins.Admin
                 treeView_Disp.Nodes[0].Nodes.Clear();
                 foreach (TreeNode node in allCatNodes)
                 {
-                    // With no filter, every category node, nested ones too, is cloned directly
-                    // under the root.
+                    // With no filter, each top-level category is cloned under the root with its
+                    // whole subtree; nested ones come with their parent.
+                    if (allCatNodes.Contains(node.Parent)) { continue; }
                     treeView_Disp.Nodes[0].Nodes.Add((TreeNode)node.Clone());
                 }
                 treeView_Disp.Nodes[0].ExpandAll();

@@ -132,10 +132,9 @@ namespace SelviRio.Plugins.Admin
                 });
 
                 t.Start();
-                // Waits at most 5000 ms for the worker thread; if it is still running,
-                // construction continues with whatever allEvents and eventTypes hold at that
-                // moment, and the worker may assign them later.
-                t.Join(5000);
+                // Waits until the worker thread has finished, so the tree is built from both
+                // complete lists and the worker never assigns them afterwards.
+                t.Join();
             }
             catch (Exception eee)
             {
@@ -145,8 +144,8 @@ namespace SelviRio.Plugins.Admin
 
         private void BuildTreeView()
         {
-            // allEvents starts null, so a failed or unfinished load leaves the display tree
-            // without even its root node.
+            // allEvents starts null, so a failed load leaves the display tree without even its
+            // root node.
             if (eventTypes == null || allEvents == null)
                 return;
 
@@ -336,8 +335,8 @@ namespace SelviRio.Plugins.Admin
         }
 
         /// <summary>
-        /// Double click uses the node stored by the preceding MouseClick, and unlike the arrow
-        /// button it does not apply the single-entry limit of diagnostics mode.
+        /// Double click uses the node stored by the preceding MouseClick, and like the arrow
+        /// button it applies the single-entry limit of diagnostics mode.
         /// </summary>
         private void TreeView_Disp_MouseDoubleClick(object sender, MouseEventArgs e)
         {
@@ -346,7 +345,8 @@ namespace SelviRio.Plugins.Admin
 
             if (_selectedNode_Disp != null)
             {
-                if (!NodeAlreadyPresent(treeView_Sel.Nodes, _selectedNode_Disp))
+                if (!NodeAlreadyPresent(treeView_Sel.Nodes, _selectedNode_Disp)
+                    && (!_diagnostics || treeView_Sel.Nodes.Count < 1))
                 {
                     treeView_Sel.Nodes.Add((TreeNode)_selectedNode_Disp.Clone());
                 }
@@ -354,11 +354,13 @@ namespace SelviRio.Plugins.Admin
         }
 
         /// <summary>
-        /// Matching nodes are cloned directly under the root, flattened out of their type; the root
-        /// itself must exist, so this assumes BuildTreeView added it.
+        /// Matching nodes are cloned directly under the root, flattened out of their type; without
+        /// a root (nothing loaded) there is nothing to filter.
         /// </summary>
         private void TB_SearchBar_TextChanged(object sender, EventArgs e)
         {
+            if (treeView_Disp.Nodes.Count == 0)
+                return;
             if (TB_SearchBar.Text != string.Empty) 
             {
                 treeView_Disp.Nodes[0].Nodes.Clear();

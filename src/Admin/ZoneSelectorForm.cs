@@ -147,10 +147,10 @@ namespace SelviRio.Plugins.Admin
                     }
                 });
                 thread.Start();
-                // Waits at most 5 seconds. If loading takes longer, the tree is built from
-                // whatever allMaps holds at that moment, and the worker thread keeps writing to
-                // allMaps and allZones while the UI thread reads them.
-                thread.Join(5000);
+                // Waits until loading has finished, so the tree is built from everything loaded
+                // and the worker thread no longer writes to allMaps and allZones while the UI
+                // thread reads them.
+                thread.Join();
             }
             catch (Exception ex)
             {
@@ -336,6 +336,9 @@ namespace SelviRio.Plugins.Admin
 
         private void Button_Ok_Click(object sender, EventArgs e)
         {
+            // Nothing loaded, so the selection pane could not show the existing choice; it is kept.
+            if (treeView_Disp.Nodes.Count == 0)
+                return;
             switch (selectionMode)
             {
                 case ZoneSelectorFormSelectionMode.Multiple:

@@ -369,5 +369,64 @@ namespace SelviRio.Tests
             Assert.Equal(json, JsonConvert.SerializeObject(stored.EventMappingRules.Single()));
             Assert.Equal(json, JsonConvert.SerializeObject(serializer.Deserialize(new StringReader(xml.ToString()))));
         }
+
+        /// <summary>A slow tracking server: passes each GET on to the one at address, the one for path after six seconds.</summary>
+        internal static string Slowed(string address, string path)
+        {
+            string slow = $"http://127.0.0.1:{TestHost.FreePort()}/";
+            var listener = new HttpListener { Prefixes = { slow } };
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    System.Threading.ThreadPool.QueueUserWorkItem(_ =>
+                    {
+                        if (context.Request.Url.AbsolutePath == path)
+                            System.Threading.Thread.Sleep(6000);
+                        var client = new WebClient { Headers = { [HttpRequestHeader.Authorization] = context.Request.Headers["Authorization"] } };
+                        byte[] body = client.DownloadData(address + context.Request.Url.AbsolutePath);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    });
+                }
+            }) { IsBackground = true }.Start();
+            return slow;
+        }
+
+        private static SelviRioServerUserControl Server(string address) =>
+            new SelviRioServerUserControl { selviRioSettings = new SelviRioSettings { AeroIP = address, AeroUsername = "op", AeroPassword = "pw" } };
+
+        [Fact]
+        public void EventSelectorWaitsForASlowServerAndSearchesWhenNothingLoaded()
+        {
+            EventSelectorForm Selector(string address) => new EventSelectorForm(new UCRuleEditEvents(new EventMappingEventNamesCondition(), panel, null), Server(address), false, false);
+            var slow = Selector(Slowed(Address, "/api/eventtypes"));
+            var down = Selector("http://127.0.0.1:" + TestHost.FreePort());
+
+            TestHost.Get<TextBox>(down, "TB_SearchBar").Text = "pump";
+
+            Assert.Contains(All(TestHost.Get<TreeView>(slow, "treeView_Disp").Nodes.Cast<TreeNode>(), n => n.Nodes.Cast<TreeNode>()), n => n.Text == "Pump enters hall");
+            Assert.Empty(TestHost.Get<TreeView>(down, "treeView_Disp").Nodes);
+        }
+
+        [Fact]
+        public void AssetSelectorNestsCategoriesThreeDeepOnceAndAClearedSearchRestoresThem()
+        {
+            var server = Server(TestHost.StartTrackingServer(@"{ ""user"": ""op"", ""password"": ""pw"",
+                ""categories"": [ { ""id"": 1, ""name"": ""Equipment"", ""children"": [ { ""id"": 2, ""name"": ""Pumps"", ""children"": [ { ""id"": 3, ""name"": ""Valves"" } ] } ] } ],
+                ""assets"": [ { ""id"": 101, ""name"": ""Cart"", ""category"": 1 }, { ""id"": 100, ""name"": ""Pump 1"", ""category"": 2 }, { ""id"": 102, ""name"": ""Valve 1"", ""category"": 3 } ] }"));
+            var selector = new AssetSelectorForm(false, server, new UCRuleEditAssets(new EventMappingAssetCondition(), server, null), null, new EventMappingAssetCondition(), null);
+            TreeNode root = TestHost.Get<TreeView>(selector, "treeView_Disp").Nodes[0];
+            string Shown() => string.Join(", ", All(root.Nodes.Cast<TreeNode>(), n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text));
+            string built = Shown();
+
+            TestHost.Get<TextBox>(selector, "TB_SearchBar").Text = "valve";
+            TestHost.Get<TextBox>(selector, "TB_SearchBar").Text = "";
+
+            Assert.Equal("Equipment, Cart, Pumps, Pump 1, Valves, Valve 1", built);
+            Assert.Equal(built, Shown());
+        }
     }
 }

@@ -453,5 +453,22 @@ namespace SelviRio.Tests
             });
             Assert.Equal(new[] { 1, 3, 4 }, Get<SelviRioSettings>(tab, "selviRioSettings").ZoneMappings.Select(m => m.Id));
         }
+
+        [Fact]
+        public void ZoneSelectorWaitsForASlowServerAndKeepsARulesZonesWhenNothingLoaded()
+        {
+            SelviRioServerUserControl At(string address) => new SelviRioServerUserControl
+            {
+                selviRioSettings = new SelviRioSettings { AeroIP = address, AeroUsername = User, AeroPassword = Password }
+            };
+            var slow = new ZoneSelectorForm(At(EventMappingsTests.Slowed(BaseAddress, "/api/maps/8/zones")), new EventMappingZoneCondition(), null);
+            var condition = new EventMappingZoneCondition { Zones = { new EventMappingZone { Id = 801, Name = "Bay 1" } } };
+            var down = new ZoneSelectorForm(At("http://127.0.0.1:" + FreePort()), condition, new UCRuleEditZones(condition, Server(), null));
+
+            Call(down, "Button_Ok_Click", null, EventArgs.Empty);
+
+            Assert.NotNull(Find(Zones(slow).Nodes, "Bay 1"));
+            Assert.Equal("Bay 1", condition.Zones.Single().Name);
+        }
     }
 }
