@@ -105,7 +105,7 @@ namespace SelviRio.Plugins.Admin
             button_Ok.Text = LangUCGlobal.Btn_OK;
         }
         /// <summary>
-        /// Fetches all assets on a worker thread and waits up to 5 seconds. On timeout or error,
+        /// Fetches all assets on a worker thread and waits until it has finished. On error,
         /// allAssets stays null and the tree shows only its root.
         /// </summary>
         private void GetAssets()
@@ -126,7 +126,7 @@ namespace SelviRio.Plugins.Admin
                 }
             });
             GetAllAssetsThread.Start();                 // start the thread
-            GetAllAssetsThread.Join(5_000);             // wait for the thread to finish
+            GetAllAssetsThread.Join();                  // wait for the thread to finish
         }
         /// <summary>
         /// Build TreeView. (Main Loading Function)
@@ -389,6 +389,8 @@ namespace SelviRio.Plugins.Admin
         /// </summary>
         private void Button_Ok_Click(object sender, EventArgs e)
         {
+            // Nothing loaded, so the selection pane could not show the existing choice; it is kept.
+            if (allAssets == null) { Close(); return; }
             try
             {
                 // Check whether categories or assets are to be filtered

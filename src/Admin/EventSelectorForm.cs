@@ -409,6 +409,9 @@ namespace SelviRio.Plugins.Admin
         /// </summary>
         private void Button_Ok_Click(object sender, EventArgs e)
         {
+            // Nothing loaded, so the selection pane could not show the existing choice; it is kept.
+            if (treeView_Disp.Nodes.Count == 0)
+                return;
             if (treeView_Sel.Nodes.Count > 0)
             {
                 if (!_diagnostics)

@@ -412,6 +412,20 @@ namespace SelviRio.Tests
         }
 
         [Fact]
+        public void SelectorsWithNothingLoadedKeepTheRulesChoiceOnOk()
+        {
+            string down = "http://127.0.0.1:" + TestHost.FreePort();
+            EventMappingEventNamesCondition events = Events("Pump enters hall");
+            var assets = new EventMappingAssetCondition { Assets = { new EventMappingAsset { Id = 100, Name = "Pump 1" } } };
+
+            TestHost.Call(new EventSelectorForm(new UCRuleEditEvents(events, panel, null), Server(down), false, false), "Button_Ok_Click", null, EventArgs.Empty);
+            TestHost.Call(new AssetSelectorForm(false, Server(down), new UCRuleEditAssets(assets, panel, null), null, assets, null), "Button_Ok_Click", null, EventArgs.Empty);
+
+            Assert.Equal("Pump enters hall", events.SelvirioEventNames.Single().Name);
+            Assert.Equal("Pump 1", assets.Assets.Single().Name);
+        }
+
+        [Fact]
         public void AssetSelectorNestsCategoriesThreeDeepOnceAndAClearedSearchRestoresThem()
         {
             var server = Server(TestHost.StartTrackingServer(@"{ ""user"": ""op"", ""password"": ""pw"",
