@@ -174,10 +174,10 @@ namespace SelviRio.Plugins.Admin
                     var alarm = alarmClient.Get(alarmLine.Id);
 
                     // CustomData is split on '&', and fields 4 and 5 are read as the event name
-                    // and type. An alarm with fewer than six fields throws here, which ends the
-                    // loop through the outer catch and leaves the list holding only the alarms
-                    // read so far.
+                    // and type. An alarm with fewer than six fields is skipped, so the alarms after
+                    // it are still listed.
                     string[] customData = alarm.Vendor.CustomData.Split('&');
+                    if (customData.Length < 6) continue;
 
                     var name = customData[4];
                     var type = customData[5];
@@ -258,9 +258,9 @@ namespace SelviRio.Plugins.Admin
 
         internal void RefreshListView()
         {
-            // The list is reloaded after a one-second wait, on the control's own thread. The success
-            // message appears only when a test event was sent, and the flag is cleared so it appears
-            // once per send.
+            // The list is reloaded after a one-second wait, and the success message shown, on the
+            // control's own thread. The message appears only when a test event was sent, and the flag
+            // is cleared so it appears once per send.
             Thread t = new Thread(new ThreadStart(async () =>
             {
                 try
@@ -271,7 +271,7 @@ namespace SelviRio.Plugins.Admin
                     if (sentTestEvent)
                     {
                         sentTestEvent = false;
-                        MessageBox.Show(SelviRio.Plugins.Properties.LangUCGlobal.UCDiag_MessageProcessed);
+                        this.Invoke(new Action(() => MessageBox.Show(SelviRio.Plugins.Properties.LangUCGlobal.UCDiag_MessageProcessed)));
                     }
                 }
                 catch (Exception ex)
@@ -288,8 +288,8 @@ namespace SelviRio.Plugins.Admin
             // success message.
             sentTestEvent = false;
 
-            ReportForm error = new ReportForm(eventFailure);
-            error.ShowDialog();
+            using (ReportForm error = new ReportForm(eventFailure))
+                error.ShowDialog();
         }
 
         internal void SetUI()
@@ -390,6 +390,7 @@ namespace SelviRio.Plugins.Admin
                 TB_SelviRioEventType.Text = ChosenEventType;
                 Btn_SendTestEvent.Enabled = true;
             }
+            eventSelectionForm.Dispose();
         }
 
         private void Btn_UploadFile_Click(object sender, EventArgs e)

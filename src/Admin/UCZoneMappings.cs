@@ -17,6 +17,7 @@ namespace SelviRio.Plugins.Admin
     public class UCZoneMappings : UserControl
     {
         private MessageCommunication messageCommunication;
+        private object mapResponseFilter;
         private SelviRioSettings selviRioSettings;
         private SelviRioServerUserControl MainUC;
 
@@ -62,11 +63,12 @@ namespace SelviRio.Plugins.Admin
             InitializeComponent();
             SetUI();
 
-            // The recursion starts from the first returned item only, so cameras under any later
-            // top-level item are not collected.
+            // The recursion starts from each returned top-level item, so cameras under all of them
+            // are collected.
             var allCameraItems = Configuration.Instance.GetItemsByKind(Kind.Camera, ItemHierarchy.UserDefined);
             // begin and end of recursive function to get all cameras in Milestone
-            GetCameraItemIdsFromUserDefinedHierarchyRecursive(allCameraItems[0], ref allCameraIds);
+            foreach (var cameraItem in allCameraItems)
+                GetCameraItemIdsFromUserDefinedHierarchyRecursive(cameraItem, ref allCameraIds);
         }
 
         /// Set the attributes of several UI components so they can be properly initialized
@@ -103,7 +105,7 @@ namespace SelviRio.Plugins.Admin
         }
 
         /// Recursive method to return all of the parent, sub-child... ItemHiearchy.UserDefined folders. This will allow us to filter for only Kind.Camera items that exist in these folders without needing to parse the entire Milestone Camera ItemHierarchy.
-        /// Begin the recursion by calling Configuration.Instance.GetItemsByKind and passing in Kind.Camera and ItemHierarchy.UserDefined, then send the first Item in this returned list into this method.
+        /// Begin the recursion by calling Configuration.Instance.GetItemsByKind and passing in Kind.Camera and ItemHierarchy.UserDefined, then send each Item in this returned list into this method.
         /// The variable allCameraIds is a ref variable that will contain all of the camera ids from the Milestone camera item hierarchy.
         private void GetCameraItemIdsFromUserDefinedHierarchyRecursive(Item rootItem, ref HashSet<Guid> allCameraIds)
         {
@@ -133,8 +135,15 @@ namespace SelviRio.Plugins.Admin
             if (DesignMode) return;
 
             // The request is sent in the background; the map list fills in later through the
-            // response handler.
-            await SendGetMilestoneMapsRequest();
+            // response handler. A failed request leaves the list empty.
+            try
+            {
+                await SendGetMilestoneMapsRequest();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log($"Error in UCZoneMappings OnLoad: {ex.Message}");
+            }
         }
 
         /// Assign the current language to all user interface components.
@@ -189,9 +198,9 @@ namespace SelviRio.Plugins.Admin
                 // UpdateListViewItem relies on this order.
                 listViewItem.SubItems[0].Text = listViewItem.SubItems[0].Name = newZoneMapping.ZoneName;
                 listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = newZoneMapping.MapName, Text = newZoneMapping.MapName });
-                // Unlike BuildListView, this counts every camera in the mapping, including ones
-                // absent from allCameraIds.
-                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = newZoneMapping.Cameras.Count.ToString(), Text = newZoneMapping.Cameras.Count.ToString() });
+                // As in BuildListView, only cameras found in allCameraIds are counted.
+                var selectedCameras = newZoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
+                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = selectedCameras, Text = selectedCameras });
                 listViewItem.Name = newZoneMapping.Id.ToString();
                 listViewItem.Tag = newZoneMapping;
                 lvZoneMappings.Items.Add(listViewItem);
@@ -266,9 +275,8 @@ namespace SelviRio.Plugins.Admin
         {
             listViewItem.SubItems[0].Text = zoneMapping.ZoneName;
             listViewItem.SubItems[1].Text = zoneMapping.MapName;
-            // The count here includes all cameras in the mapping, while BuildListView counts only
-            // cameras found in allCameraIds.
-            listViewItem.SubItems[2].Text = zoneMapping.Cameras.Count.ToString();
+            // As in BuildListView, only cameras found in allCameraIds are counted.
+            listViewItem.SubItems[2].Text = zoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
         }
 
         private void btnDeleteZoneMapping_Click(object sender, EventArgs e)
@@ -386,7 +394,7 @@ namespace SelviRio.Plugins.Admin
             catch (Exception ex)
             {
                 Logger.Log($"Failed to send {"Server.GetMapRequest"} message. {ex}");
-                // Returning a faulted task makes the awaiting OnLoad rethrow the failure.
+                // Returning a faulted task hands the failure to the awaiting OnLoad.
                 return Task.FromException(ex);
             }
         }
@@ -404,7 +412,7 @@ namespace SelviRio.Plugins.Admin
             // Start must run before Get for the same master site server id.
             MessageCommunicationManager.Start(EnvironmentManager.Instance.MasterSite.ServerId);
             messageCommunication = MessageCommunicationManager.Get(EnvironmentManager.Instance.MasterSite.ServerId);
-            messageCommunication.RegisterCommunicationFilter(GetMapResponseHandler, new CommunicationIdFilter("Server.GetMapResponse"));
+            mapResponseFilter = messageCommunication.RegisterCommunicationFilter(GetMapResponseHandler, new CommunicationIdFilter("Server.GetMapResponse"));
         }
 
         // Collects the maps received in a Server.GetMapResponse message.
@@ -413,8 +421,9 @@ namespace SelviRio.Plugins.Admin
             var collection = (MapResponseData)message.Data;
             
             // Responses are appended without clearing or de-duplication, so a repeated request
-            // adds the same maps again; the handler may also run off the UI thread.
-            maps.AddRange(collection.MapCollection);
+            // adds the same maps again; the handler may run off the UI thread, so the list is
+            // changed on the control's own thread.
+            BeginInvoke(new Action(() => maps.AddRange(collection.MapCollection)));
             return null;
         }
 
@@ -490,13 +499,13 @@ namespace SelviRio.Plugins.Admin
 
         private void btnEdit_Paint(object sender, PaintEventArgs e)
         {
-            // Uses the paint clip rectangle as the text bounds, so a partial repaint centres the
-            // text in that smaller area.
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Edit);
+            // Uses the button's client area as the text bounds, so a partial repaint draws the
+            // text in the same place.
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Edit);
         }
         private void btnRemove_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Remove);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Remove);
         }
 
         protected override void Dispose(bool disposing)
@@ -504,6 +513,11 @@ namespace SelviRio.Plugins.Admin
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && messageCommunication != null)
+            {
+                messageCommunication.UnRegisterCommunicationFilter(mapResponseFilter);
+                MessageCommunicationManager.Stop(EnvironmentManager.Instance.MasterSite.ServerId);
             }
             base.Dispose(disposing);
         }

@@ -54,8 +54,8 @@ namespace SelviRio.Plugins.Admin
             InitializeCameraPreview();
 
             // The camera list is filled after InitializeComponent and the Initialize calls, and
-            // the Load handler builds both views from it. Its first element is used as the root
-            // when searching by id.
+            // the Load handler builds both views from it. Each of its elements is a root when
+            // searching by id.
             allCameraItems.AddRange(
                 Configuration.Instance.GetItemsByKindSorted(Kind.Camera, ItemHierarchy.SystemDefined));
         }
@@ -188,9 +188,11 @@ namespace SelviRio.Plugins.Admin
                 height: (int)(ratio * bitmap.Height)        // The height of the resized image
                 );
 
+            var previousBitmap = pictureBoxCameraPreview.Image;
             pictureBoxCameraPreview.Image = previewBitmap;
             // The incoming frame is disposed after the scaled copy is made. The copy becomes the
-            // picture box image, and the previous image is replaced without being disposed.
+            // picture box image, and the previous image is disposed once replaced.
+            previousBitmap?.Dispose();
             bitmap.Dispose();
         }
 
@@ -302,10 +304,9 @@ namespace SelviRio.Plugins.Admin
             List<ListViewItem> listViewItems = new List<ListViewItem>();
             foreach (var camera in zoneMapping.Cameras)
             {
-                // allCameraItems[0] is the root of the search, so only cameras under the first
-                // top-level item are found. Cameras that no longer exist in the configuration are
-                // skipped, which drops them from the list view but not from zoneMapping.Cameras.
-                Item cameraItem = GetItemFromHierarchyRecursive(Guid.Parse(camera.Id), allCameraItems[0]);
+                // Every top-level item is searched. Cameras that no longer exist in the configuration
+                // are skipped, which drops them from the list view but not from zoneMapping.Cameras.
+                Item cameraItem = allCameraItems.Select(rootItem => GetItemFromHierarchyRecursive(Guid.Parse(camera.Id), rootItem)).FirstOrDefault(item => item != null);
                 if (cameraItem == null) continue;
                 listViewItems.Add(new ListViewItem
                 {
@@ -788,9 +789,8 @@ namespace SelviRio.Plugins.Admin
             // The Tag here must be a MilestoneCamera with a Guid string in Id. Guid.Parse throws
             // if Id is not in Guid format.
             Guid cameraId = Guid.Parse((listViewCameras.SelectedItems[0].Tag as MilestoneCamera).Id);
-            // The search starts from allCameraItems[0], so it finds only cameras under the first
-            // top-level item. A null result leaves the current preview running.
-            var cameraItem = GetItemFromHierarchyRecursive(cameraId, allCameraItems[0]);
+            // Every top-level item is searched. A null result leaves the current preview running.
+            var cameraItem = allCameraItems.Select(rootItem => GetItemFromHierarchyRecursive(cameraId, rootItem)).FirstOrDefault(item => item != null);
             if (cameraItem == null) return;
 
             StopCameraPreview();
@@ -871,7 +871,7 @@ namespace SelviRio.Plugins.Admin
 
         private void btnSave_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, LangUCGlobal.Btn_Save);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Save);
         }
 
         #endregion Event handlers

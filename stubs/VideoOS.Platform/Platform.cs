@@ -211,12 +211,16 @@ namespace VideoOS.Platform
             }
         }
 
-        /// <summary>Camera hierarchies of the site: [0] is the root folder.</summary>
+        /// <summary>
+        /// Camera hierarchies of the site: [0] is the root folder; a site file whose root says topLevel="children" lists the
+        /// root's children instead (several top-level items, or none), as a host with several top-level items does.
+        /// </summary>
         public List<Item> GetItemsByKind(Guid kind, ItemHierarchy hierarchy)
         {
             if (kind != Kind.Camera)
                 return new List<Item>();
-            return new List<Item> { hierarchy == ItemHierarchy.UserDefined ? Site.Current.UserDefinedRoot : Site.Current.SystemDefinedRoot };
+            var root = hierarchy == ItemHierarchy.UserDefined ? Site.Current.UserDefinedRoot : Site.Current.SystemDefinedRoot;
+            return (string)Site.Current.Root.Attribute("topLevel") == "children" ? root.GetChildren() : new List<Item> { root };
         }
 
         public XmlNode GetOptionsConfiguration(Guid id, bool userPrivate)

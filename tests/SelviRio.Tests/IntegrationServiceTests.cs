@@ -237,5 +237,27 @@ namespace SelviRio.Tests
             Get<RadioButton>(tab, "RB_CurrentServer").Checked = true;
             Assert.DoesNotContain(row, Rows(tab));
         }
+
+        [Fact]
+        public void TheProcessedMessageIsShownOnThePagesOwnThread()
+        {
+            var tab = Diagnostics(Open(Online));
+            var madeElsewhere = new List<bool>();
+            Get<RadioButton>(tab, "RB_CopyPaste").Checked = true;
+            Get<TextBox>(tab, "TB_CopyPaste").Text = @"{ ""EventType"": ""Zone entry"", ""LeafZoneId"": [ 301 ] }";
+
+            var texts = WithDialogs(() =>
+            {
+                Get<Button>(tab, "Btn_SendTestEvent").PerformClick();
+                Assert.True(WaitFor(() => madeElsewhere.Count > 0, 20));
+            }, form =>
+            {
+                madeElsewhere.Add(form.InvokeRequired);
+                form.BeginInvoke((Action)form.Close);
+            });
+
+            Assert.Equal(LangUCGlobal.UCDiag_MessageProcessed, texts.First());
+            Assert.Equal(new[] { false }, madeElsewhere.Distinct());
+        }
     }
 }

@@ -470,5 +470,92 @@ namespace SelviRio.Tests
             Assert.NotNull(Find(Zones(slow).Nodes, "Bay 1"));
             Assert.Equal("Bay 1", condition.Zones.Single().Name);
         }
+
+        private static readonly MilestoneCamera NorthDoor = new MilestoneCamera { Id = "0c8a5d1e-9f3b-4c27-8a61-2b7e4d9f1a01", Name = "N Door" },
+            SouthDoor = new MilestoneCamera { Id = "0c8a5d1e-9f3b-4c27-8a61-2b7e4d9f1a02", Name = "S Door" };
+
+        /// <summary>Runs an action against a small site of the host whose hierarchies list several top-level items (or none).</summary>
+        private void WithTopLevelSite(bool cameras, Action action)
+        {
+            string file = Path.Combine(site, Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, $@"<site id=""{Guid.NewGuid()}"" name=""Two recorders"" topLevel=""children"">" + (cameras
+                ? $@"<group name=""North""><camera id=""{NorthDoor.Id}"" name=""N Door"" recorder=""Recorder N""/></group>
+                    <group name=""South""><camera id=""{SouthDoor.Id}"" name=""S Door"" recorder=""Recorder S""/></group>" : "") +
+                $@"<map id=""{Guid.NewGuid()}"" name=""Plan""/></site>");
+            Environment.SetEnvironmentVariable("VIDEOOS_STUB_SITE", file);
+            try { action(); }
+            finally { Environment.SetEnvironmentVariable("VIDEOOS_STUB_SITE", null); }
+        }
+
+        [Fact]
+        public void CamerasUnderEveryTopLevelItemAreCountedAndASiteWithoutAnyOpens()
+        {
+            var rows = new List<string>();
+            foreach (bool cameras in new[] { true, false })
+                WithTopLevelSite(cameras, () => rows.AddRange(Rows(Open(Start(new ZoneMapping { Id = 1, ZoneId = 71, ZoneName = "South side", Cameras = { NorthDoor, SouthDoor } })))));
+
+            Assert.Equal(new[] { "South side||2", "South side||0" }, rows);
+        }
+
+        [Fact]
+        public void EditShowsAndPreviewsCamerasUnderALaterTopLevelItem()
+        {
+            string[] chosen = null;
+            string previewed = null;
+            var testContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            PostToThisThread();
+            WithTopLevelSite(true, () => Dialog(ZoneMappingFormOpenMode.Edit, new ZoneMapping { Id = 1, ZoneId = 71, ZoneName = "South side", Cameras = { SouthDoor } }, form =>
+            {
+                chosen = ChosenNames(form);
+                foreach (ListViewItem item in Chosen(form).Items)
+                    item.Selected = true;
+                previewed = Get<VideoOS.Platform.Client.BitmapSource>(form, "bitmapSource").Item?.Name;
+                form.Close();
+            }));
+            SynchronizationContext.SetSynchronizationContext(testContext);
+
+            Assert.Equal(new[] { "S Door" }, chosen);
+            Assert.Equal("S Door", previewed);
+        }
+
+        [Fact]
+        public void EachPreviewFrameFreesTheFrameItReplaces()
+        {
+            System.Drawing.Image shown = null;
+            Dialog(ZoneMappingFormOpenMode.Add, new ZoneMapping(), form =>
+            {
+                // Two live frames, handed over as the device does.
+                var box = Get<PictureBox>(form, "pictureBoxCameraPreview");
+                Call(form, "BitmapSource_NewBitmapEvent", new System.Drawing.Bitmap(640, 480));
+                shown = box.Image;
+                Call(form, "BitmapSource_NewBitmapEvent", new System.Drawing.Bitmap(640, 480));
+                form.Close();
+            });
+
+            Assert.Throws<ArgumentException>(() => shown.Width);
+        }
+
+        [Fact]
+        public void AHostThatCannotBeReachedAtLoadLeavesTheTabWithoutMaps()
+        {
+            // The host's server cannot be reached while the tab loads (its site cannot be read). The test's own context
+            // stands for the host's UI thread: an exception an async void method rethrows there fails the test, as it
+            // would reach the host.
+            var hostContext = SynchronizationContext.Current;
+            var manager = Start();
+            var panel = TestHost.Open(manager, manager.GetItems().Single());
+            var formsContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(hostContext);
+            Environment.SetEnvironmentVariable("VIDEOOS_STUB_SITE", Path.Combine(site, "unreachable.xml"));
+            try { Get<TabControl>(panel, "tabControl").SelectedIndex = 1; }
+            finally
+            {
+                Environment.SetEnvironmentVariable("VIDEOOS_STUB_SITE", null);
+                SynchronizationContext.SetSynchronizationContext(formsContext);
+            }
+
+            Assert.Empty(Get<List<MapResponseDataInstance>>(Get<UCZoneMappings>(panel, "ucZoneMappings"), "maps"));
+        }
     }
 }
