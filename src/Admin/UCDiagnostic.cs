@@ -589,15 +589,15 @@ namespace SelviRio.Plugins.Admin
         }
         private void btnSelectType_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, Alarm.Btn_Select);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.Btn_Select);
         }
         private void btnSelectFile_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, Alarm.UCDiag_Btn_UploadFile);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.UCDiag_Btn_UploadFile);
         }
         private void btnSend_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, e.ClipRectangle, (Button)sender, Alarm.UCDiag_Btn_SentTestEvent);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.UCDiag_Btn_SentTestEvent);
         }
 
         protected override void Dispose(bool disposing)

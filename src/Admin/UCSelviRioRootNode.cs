@@ -628,6 +628,7 @@ namespace SelviRio.Plugins.Admin
             //show result window
             var reportForm = new ReportForm(new[] { updateZoneMappingsResult, updateEventMappingsResult });
             reportForm.ShowDialog();
+            reportForm.Dispose();
 
             btnUpdateMappings.Enabled = true;
 

@@ -219,6 +219,7 @@ namespace SelviRio.Plugins.Admin
                     Logger.Log("Error while saving to Audit: " + ex.Message);
                 }
             }
+            zoneMappingForm.Dispose();
         }
 
         private void btnEditZoneMapping_Click(object sender, EventArgs e)
@@ -243,6 +244,7 @@ namespace SelviRio.Plugins.Admin
                     Logger.Log("Error while saving to Audit: " + ex.Message);
                 }
             }
+            zoneMappingForm.Dispose();
         }
 
         /// <summary>
@@ -268,6 +270,7 @@ namespace SelviRio.Plugins.Admin
                     Logger.Log("Error while saving to Audit: " + ex.Message);
                 }
             }
+            zoneMappingForm.Dispose();
         }
 
         /// Updates the display texts of the components in the listViewItem based on the given zone mapping.

@@ -484,6 +484,7 @@ namespace SelviRio.Plugins.Admin
                 }
 
             }
+            zoneSelectorForm.Dispose();
 
             UpdateSaveButton();
         }
