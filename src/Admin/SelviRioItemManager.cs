@@ -32,13 +32,13 @@ namespace SelviRio.Plugins.Admin
         /// </summary>
         public override void Init()
         {
-            var itempConfigs = GetItems();
-            foreach (var item in itempConfigs)
+            var itemConfigs = GetItems();
+            foreach (var item in itemConfigs)
             {
                 Common.Logger.Log($"Got: {item.Name}", false, Common.Logger.LogLevel.INFO);
             }
 
-            if (itempConfigs.Count == 0)
+            if (itemConfigs.Count == 0)
             {
                 // create the item node at first use of the plugin.
                 Common.Logger.Log("No item node yet, create the item node.", false, Common.Logger.LogLevel.INFO);
@@ -68,7 +68,7 @@ namespace SelviRio.Plugins.Admin
                 Common.Logger.Log("Item node exists", false, Common.Logger.LogLevel.INFO);
                 // Only the first entry, in name order, becomes the current item at start; the
                 // others are picked up later through FillUserControl.
-                _CurrentItem = new SelviRioItem(itempConfigs[0]);
+                _CurrentItem = new SelviRioItem(itemConfigs[0]);
                 foreach (var p in _CurrentItem.Properties)
                 {
                     Common.Logger.Log($"{p.Key}: {p.Value}", false, Common.Logger.LogLevel.INFO);
@@ -79,14 +79,14 @@ namespace SelviRio.Plugins.Admin
             UpdateUserControl();
             // UpdateUserControl is rerun on every system configuration change so an open panel
             // shows the stored values after changes made elsewhere.
-            EnvironmentManager.Instance.RegisterReceiver(ApplicationReady,
+            EnvironmentManager.Instance.RegisterReceiver(SystemConfigurationChangedHandler,
                                                                 new MessageIdFilter(MessageId.System
                                                                     .SystemConfigurationChangedIndication));
             base.Init();
         }
 
-        private object ApplicationReady(VideoOS.Platform.Messaging.Message message, VideoOS.Platform.FQID sender,
-                                                VideoOS.Platform.FQID related)
+        private object SystemConfigurationChangedHandler(VideoOS.Platform.Messaging.Message message, VideoOS.Platform.FQID destination,
+                                                VideoOS.Platform.FQID sender)
         {
             UpdateUserControl();
             return null;

@@ -103,13 +103,13 @@ namespace SelviRio.Plugins.Admin
 
         private object NewAlarmMessageHandler(Message message, FQID dest, FQID source)
         {
-            VideoOS.Platform.Data.Alarm a = message.Data as VideoOS.Platform.Data.Alarm;
-            if(a == null)
+            VideoOS.Platform.Data.Alarm alarm = message.Data as VideoOS.Platform.Data.Alarm;
+            if(alarm == null)
                 return null;
 
             // Only alarms of type SelviRio whose indexed properties contain "IsTest" count as answers
             // to a diagnostic test; all other alarms are ignored.
-            if(a.EventHeader.Type == "SelviRio" && a.EventHeader.CustomTag?.Contains("IsTest") == true)
+            if(alarm.EventHeader.Type == "SelviRio" && alarm.EventHeader.CustomTag?.Contains("IsTest") == true)
             {
                 try
                 {
@@ -138,11 +138,11 @@ namespace SelviRio.Plugins.Admin
                     object genericCommand = Command.Deserialize(command.Entry, typeof(DiagnosticsEventProcessingFailedCommand));
                     if(genericCommand != null)
                     {
-                        DiagnosticsEventProcessingFailedCommand ucommand = genericCommand as DiagnosticsEventProcessingFailedCommand;
-                        if(ucommand != null)
+                        DiagnosticsEventProcessingFailedCommand failedCommand = genericCommand as DiagnosticsEventProcessingFailedCommand;
+                        if(failedCommand != null)
                         {
                             _checkTestAlarmTimer.Stop();
-                            ucDiagnostic.ShowErrorMessageWindow(ucommand);
+                            ucDiagnostic.ShowErrorMessageWindow(failedCommand);
                         }
                     }
                 }
@@ -332,8 +332,7 @@ namespace SelviRio.Plugins.Admin
                     selviRioSettings.IgnoreCertificateValidation = ucSettings.IgnoreCertificateValidation;
                     selviRioSettings.ItemName = ucSettings.ServerName;
 
-                    List<EventMappingRule> evList = new List<EventMappingRule>(MappedRules);
-                    selviRioSettings.EventMappingRules = evList;
+                    selviRioSettings.EventMappingRules = new List<EventMappingRule>(MappedRules);
                 }
                 catch (Exception ex)
                 {
@@ -373,7 +372,7 @@ namespace SelviRio.Plugins.Admin
             {
                 try
                 {
-                    MilestoneCommand mc = new MilestoneCommand
+                    MilestoneCommand milestoneCommand = new MilestoneCommand
                     {
                         Source = new EndPointIdentityData
                         {
@@ -388,7 +387,7 @@ namespace SelviRio.Plugins.Admin
                     // link is only logged and no timeout warning follows.
                     if(_messageCommunication != null && _messageCommunication.IsConnected)
                     {
-                        _messageCommunication.TransmitMessage(new Message(Command.MessageIdSelviRioManagementClientTestEvents, mc), null, null, null);
+                        _messageCommunication.TransmitMessage(new Message(Command.MessageIdSelviRioManagementClientTestEvents, milestoneCommand), null, null, null);
                         _checkTestAlarmTimer.Start();
                     }
                     else

@@ -60,16 +60,16 @@ namespace SelviRio.Plugins.Admin
         {
             var selviRioCredentialsList = new List<SelviRioCredentials>();
             var fileName = "SelviRioCredentials.xml";
-            var appDataFolder = Path.Combine(Utils.AppDataFolder, fileName);
+            var credentialsFilePath = Path.Combine(Utils.AppDataFolder, fileName);
 
-            if (!File.Exists(appDataFolder))
+            if (!File.Exists(credentialsFilePath))
             {
                 return selviRioCredentialsList;
             }
 
             var serializer = new XmlSerializer(typeof(List<SelviRioCredentials>));
 
-            using (var sr = new StreamReader(appDataFolder))
+            using (var sr = new StreamReader(credentialsFilePath))
             {
                 selviRioCredentialsList = (List<SelviRioCredentials>)serializer.Deserialize(sr);
             }
@@ -760,7 +760,7 @@ namespace SelviRio.Plugins.Admin
             var result = UpdateNamesResult.NoUpdate;
 
             //SelviRio Assets
-            var allAssetsAndLeafAssets = await GetAssetsAsync(selviRioSettings);
+            var fetchedAssets = await GetAssetsAsync(selviRioSettings);
 
             //SelviRio Events
             var allEvents = await GetEventsAsync(selviRioSettings);
@@ -809,7 +809,7 @@ namespace SelviRio.Plugins.Admin
                 {
                     foreach (var eventMappingAsset in eventMappingRule.Conditions.AssetsCondition.Assets)
                     {
-                        var asset = allAssetsAndLeafAssets.FirstOrDefault(a => a.Id == eventMappingAsset.Id);
+                        var asset = fetchedAssets.FirstOrDefault(a => a.Id == eventMappingAsset.Id);
 
                         if (asset != null && eventMappingAsset.Name != asset.Name)
                         {

@@ -119,11 +119,11 @@ namespace SelviRio.Plugins.Admin
                     TB_CertificateValue.ForeColor = System.Drawing.Color.Red;
 
                     // set all known ais to Offline
-                    foreach (var baseAdress in lastSelviRioInfos.Keys)
+                    foreach (var baseAddress in lastSelviRioInfos.Keys)
                     {
                         var offlineSelviRioInfo = new SelviRioInfo
                         {
-                            BaseAddress = baseAdress,
+                            BaseAddress = baseAddress,
                             IsOnline = false,
                             CertificateStatus = CertificateStatus.Missing
                         };
@@ -131,7 +131,7 @@ namespace SelviRio.Plugins.Admin
                         // Every cached entry is replaced by an offline one with a missing
                         // certificate, so a later SetUI for any known address shows offline rather
                         // than a stale online state.
-                        lastSelviRioInfos.AddOrUpdate(baseAdress, offlineSelviRioInfo, (baseAddress, oldSelviRioInfo) =>
+                        lastSelviRioInfos.AddOrUpdate(baseAddress, offlineSelviRioInfo, (baseAddress, oldSelviRioInfo) =>
                         {
                             return offlineSelviRioInfo;
                         });
@@ -188,11 +188,11 @@ namespace SelviRio.Plugins.Admin
                 // still reset the countdown above.
                 if (milestoneCommand.Source.IdentityName == Command.SourceIdIntegrationService)
                 {
-                    var simc = Command.Deserialize(milestoneCommand.Entry, typeof(IntegrationServiceInfoCommand)) as IntegrationServiceInfoCommand;
+                    var integrationServiceInfo = Command.Deserialize(milestoneCommand.Entry, typeof(IntegrationServiceInfoCommand)) as IntegrationServiceInfoCommand;
 
-                    if (simc != null)
+                    if (integrationServiceInfo != null)
                     {
-                        foreach (var selviRioInfo in simc.SelviRioInfos)
+                        foreach (var selviRioInfo in integrationServiceInfo.SelviRioInfos)
                         {
                             // The cache is keyed by base address and the newest info always wins,
                             // so SetUI can show the last known state without waiting for the next
@@ -204,17 +204,17 @@ namespace SelviRio.Plugins.Admin
                         }
 
 
-                        var selviRio = simc.SelviRioInfos.FirstOrDefault(asi => asi.BaseAddress == currentSettings.AeroIP);
+                        var currentSelviRioInfo = integrationServiceInfo.SelviRioInfos.FirstOrDefault(info => info.BaseAddress == currentSettings.AeroIP);
 
                         // When the configured address is not in the message, the displayed health
                         // and certificate state are left unchanged.
-                        if (selviRio == null)
+                        if (currentSelviRioInfo == null)
                             return null;
 
-                        TB_ServerHealth.Text = selviRio.IsOnline ? LangUCGlobal.HealthState_Running : LangUCGlobal.HealthState_Offline;
-                        TB_ServerHealth.ForeColor = selviRio.IsOnline ? System.Drawing.Color.Green : System.Drawing.Color.Red;
+                        TB_ServerHealth.Text = currentSelviRioInfo.IsOnline ? LangUCGlobal.HealthState_Running : LangUCGlobal.HealthState_Offline;
+                        TB_ServerHealth.ForeColor = currentSelviRioInfo.IsOnline ? System.Drawing.Color.Green : System.Drawing.Color.Red;
 
-                        switch (selviRio.CertificateStatus)
+                        switch (currentSelviRioInfo.CertificateStatus)
                         {
                             case CertificateStatus.Valid:
                                 TB_CertificateValue.Text = "✔ " + LangUCGlobal.CertificateState_Valid;
