@@ -191,16 +191,16 @@ namespace SelviRio.Plugins.Admin
                 // less optimal to do this afterwards, but necessary to build a good structure. Add all assets to their parents
                 foreach (SelviRioAssetDto asset in allAssets)
                 {
-                    foreach (TreeNode cn in allCatNodes)
+                    foreach (TreeNode categoryNode in allCatNodes)
                     {
                         // Assets without a primary category never appear in the tree.
-                        if (asset.primaryCategory == null || cn.Tag == null) { continue; }
+                        if (asset.primaryCategory == null || categoryNode.Tag == null) { continue; }
                         // Tag is an object holding the boxed id, so both sides are compared as
                         // strings.
-                        if (asset.primaryCategory.id.ToString() == cn.Tag.ToString())
+                        if (asset.primaryCategory.id.ToString() == categoryNode.Tag.ToString())
                         {
-                            cn.Nodes.Add(new TreeNode() { Text = asset.Name, Tag = asset.Id });
-                            cn.Expand();
+                            categoryNode.Nodes.Add(new TreeNode() { Text = asset.Name, Tag = asset.Id });
+                            categoryNode.Expand();
                             // An asset is attached to the first matching category node only.
                             break;
                         }
@@ -291,16 +291,16 @@ namespace SelviRio.Plugins.Admin
             return;
         }
         /// <summary>
-        /// Checks whether the treeNodes list already contains a treeNode (Node) (based on node.text). Method is used to ensure no duplicate nodes appear.
+        /// Checks whether the treeNodes list already contains a treeNode (node) (based on node.text). Method is used to ensure no duplicate nodes appear.
         /// </summary>
         /// <param name="treeNodes">List to check for presence of node.</param>
-        /// <param name="Node">Node to check for.</param>
+        /// <param name="node">Node to check for.</param>
         /// <returns>Whether the node is already present in the list.</returns>
-        private bool NodeAlreadyPresent(TreeNodeCollection treeNodes, TreeNode Node)
+        private bool NodeAlreadyPresent(TreeNodeCollection treeNodes, TreeNode node)
         {
             // loop over all nodes and check if the name is already there
-            foreach (TreeNode node in treeNodes)
-                if (node.Text == Node.Text) { return true; }
+            foreach (TreeNode existingNode in treeNodes)
+                if (existingNode.Text == node.Text) { return true; }
 
             // Only the top level of treeNodes is checked, and only by Text. Two items with the
             // same name count as one.

@@ -110,7 +110,7 @@ namespace SelviRio.Plugins.Admin
         {
             try
             {
-                Thread t = new Thread(() =>
+                Thread thread = new Thread(() =>
                 {
                     try
                     {
@@ -131,14 +131,14 @@ namespace SelviRio.Plugins.Admin
                     }
                 });
 
-                t.Start();
+                thread.Start();
                 // Waits until the worker thread has finished, so the tree is built from both
                 // complete lists and the worker never assigns them afterwards.
-                t.Join();
+                thread.Join();
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                Logger.Log(eee);
+                Logger.Log(ex);
             }
         }
 
@@ -149,9 +149,9 @@ namespace SelviRio.Plugins.Admin
             if (eventTypes == null || allEvents == null)
                 return;
 
-            TreeNode ParentNode = new TreeNode("All Event Types");
-            treeView_Disp.Nodes.Add(ParentNode);
-            ParentNode.Expand();
+            TreeNode rootNode = new TreeNode("All Event Types");
+            treeView_Disp.Nodes.Add(rootNode);
+            rootNode.Expand();
 
             foreach (SelviRioEventTypeDto item in eventTypes)
             {
@@ -160,7 +160,7 @@ namespace SelviRio.Plugins.Admin
                     Text = item.Name,
                     Tag = item.Id,
                 };
-                ParentNode.Nodes.Add(newNode);
+                rootNode.Nodes.Add(newNode);
                 // allEventTypesNodes keeps the original type nodes so the search box can rebuild
                 // the tree from them after the displayed copies are cleared.
                 allEventTypesNodes.Add(newNode);
@@ -193,7 +193,7 @@ namespace SelviRio.Plugins.Admin
             }
             // Diagnostics mode has no rule editor condition to preselect from.
             if (!_diagnostics)
-                CheckExistingSelection(ParentNode);
+                CheckExistingSelection(rootNode);
         }
 
         /// <summary>
@@ -207,14 +207,14 @@ namespace SelviRio.Plugins.Admin
                 if (_parentUCTypes.condition != null
                     && !_parentUCTypes.condition.EventTypes.IsNullOrEmpty())
                 {
-                    foreach (EventMappingEventType typeOrEvent in _parentUCTypes.condition.EventTypes)
+                    foreach (EventMappingEventType eventType in _parentUCTypes.condition.EventTypes)
                     {
                         foreach (TreeNode item in n.Nodes)
                         {
                             //event type check
                             if (item.Tag != null
-                                && item.Tag.ToString() == typeOrEvent.Id.ToString()
-                                && item.Text == typeOrEvent.Name
+                                && item.Tag.ToString() == eventType.Id.ToString()
+                                && item.Text == eventType.Name
                                 && !NodeAlreadyPresent(treeView_Sel.Nodes, item))
                             {
                                 treeView_Sel.Nodes.Add((TreeNode)item.Clone());
@@ -295,11 +295,11 @@ namespace SelviRio.Plugins.Admin
         /// Duplicates are detected by Text alone, so two different entries with the same name count
         /// as one.
         /// </summary>
-        private bool NodeAlreadyPresent(TreeNodeCollection Nodes, TreeNode Node)
+        private bool NodeAlreadyPresent(TreeNodeCollection treeNodes, TreeNode node)
         {
-            foreach (TreeNode existingNode in Nodes)
+            foreach (TreeNode existingNode in treeNodes)
             {
-                if (existingNode.Text == Node.Text)
+                if (existingNode.Text == node.Text)
                 {
                     return true;
                 }
@@ -326,7 +326,7 @@ namespace SelviRio.Plugins.Admin
         {
             // Only a top-level node of treeView_Sel can be removed this way; it is the node
             // recorded by the last click there.
-            if (_selectedNode_Sel != null) // note this can only ever be a disposition, due to earlier query
+            if (_selectedNode_Sel != null)
             {
                 treeView_Sel.Nodes.Remove(_selectedNode_Sel);
             }
@@ -396,9 +396,9 @@ namespace SelviRio.Plugins.Admin
             }
             if (tn.Nodes.Count > 0)
             {
-                foreach (TreeNode tn2 in tn.Nodes)
+                foreach (TreeNode childNode in tn.Nodes)
                 {
-                    BuildFilteredTree(tn2); // add subnode
+                    BuildFilteredTree(childNode); // add subnode
                 }
             }
         }
@@ -417,7 +417,7 @@ namespace SelviRio.Plugins.Admin
                 if (!_diagnostics)
                 {
 
-                    // case event type mode 
+                    // case event mode
                     if (!_eventTypeMode)
                     {
                         // The old list is cleared before being replaced, which also empties any
@@ -426,44 +426,44 @@ namespace SelviRio.Plugins.Admin
                         {
                             _parentUC.condition.SelvirioEventNames.Clear();
                         }
-                        EventMappingEventNamesCondition c = new EventMappingEventNamesCondition();
-                        c.SelvirioEventNames = new List<SelviRioEventSpecDto>();
+                        EventMappingEventNamesCondition newCondition = new EventMappingEventNamesCondition();
+                        newCondition.SelvirioEventNames = new List<SelviRioEventSpecDto>();
 
                         // Loop over all events/types
                         foreach (SelviRioEventSpecDto item in allEvents)
                         {
-                            // Loop over disposition Id
-                            foreach (TreeNode disposition in treeView_Sel.Nodes)
+                            // Loop over the selected nodes
+                            foreach (TreeNode selectedNode in treeView_Sel.Nodes)
                             {
                                 // If id match, set values
-                                if (disposition.Tag.ToString() == item.Id.ToString())
+                                if (selectedNode.Tag.ToString() == item.Id.ToString())
                                 {
-                                    c.SelvirioEventNames.Add(item);
+                                    newCondition.SelvirioEventNames.Add(item);
                                 }
                             }
                         }
-                        _parentUC.condition = c;
+                        _parentUC.condition = newCondition;
                     }
-                    // case event mode
+                    // case event type mode
                     else
                     {
                         if (!_parentUCTypes.condition.EventTypes.IsNullOrEmpty())
                         {
                             _parentUCTypes.condition.EventTypes.Clear();
                         }
-                        EventMappingEventTypeCondition c = new EventMappingEventTypeCondition();
-                        c.EventTypes = new List<EventMappingEventType>();
+                        EventMappingEventTypeCondition newCondition = new EventMappingEventTypeCondition();
+                        newCondition.EventTypes = new List<EventMappingEventType>();
 
                         // Loop over all eventTypes
                         foreach (SelviRioEventTypeDto item in eventTypes)
                         {
                             // Loop over event selections
-                            foreach (TreeNode dispositionDialog in treeView_Sel.Nodes)
+                            foreach (TreeNode selectedNode in treeView_Sel.Nodes)
                             {
                                 // If id match, set values
-                                if (dispositionDialog.Tag.ToString() == item.Id.ToString())
+                                if (selectedNode.Tag.ToString() == item.Id.ToString())
                                 {
-                                    c.EventTypes.Add(new EventMappingEventType()
+                                    newCondition.EventTypes.Add(new EventMappingEventType()
                                     {
                                         Id = item.Id,
                                         Name = item.Name
@@ -471,7 +471,7 @@ namespace SelviRio.Plugins.Admin
                                 }
                             }
                         }
-                        _parentUCTypes.condition = c;
+                        _parentUCTypes.condition = newCondition;
                     }
                 }
                 // Case diagnostics

@@ -87,9 +87,9 @@ namespace SelviRio.Plugins.Admin
  
         private void Btn_Select_Click(object sender, EventArgs e)
         {
-            using (AssetSelectorForm nameList = new AssetSelectorForm(true, this.MainUC, null, this, null, condition))
+            using (AssetSelectorForm selector = new AssetSelectorForm(true, this.MainUC, null, this, null, condition))
             {
-                nameList.ShowDialog();
+                selector.ShowDialog();
             }
             // Refreshed after the dialog closes whatever its result, because the selector gets the
             // condition and may have changed its categories.
@@ -115,7 +115,7 @@ namespace SelviRio.Plugins.Admin
 
         }
 
-        private void btnSave_EnabledChanged(object sender, EventArgs e)
+        private void btnSelect_EnabledChanged(object sender, EventArgs e)
         {
             SetButtonColors((Button)sender);
         }
@@ -260,7 +260,7 @@ namespace SelviRio.Plugins.Admin
             this.btnSelect.TabIndex = 115;
             this.btnSelect.Text = "&Select";
             this.btnSelect.UseVisualStyleBackColor = false;
-            this.btnSelect.EnabledChanged += new System.EventHandler(this.btnSave_EnabledChanged);
+            this.btnSelect.EnabledChanged += new System.EventHandler(this.btnSelect_EnabledChanged);
             this.btnSelect.Click += new System.EventHandler(this.Btn_Select_Click);
             this.btnSelect.Paint += new System.Windows.Forms.PaintEventHandler(this.btnSelect_Paint);
             // 

@@ -152,7 +152,7 @@ namespace SelviRio.Plugins.Admin
             this.CB_NewAnalyticsEvent.TabIndex = 114;
             this.CB_NewAnalyticsEvent.Text = "Create a new analytics event";
             this.CB_NewAnalyticsEvent.UseVisualStyleBackColor = true;
-            this.CB_NewAnalyticsEvent.CheckedChanged += new System.EventHandler(this.CB_NewEvent_CheckedChanged);
+            this.CB_NewAnalyticsEvent.CheckedChanged += new System.EventHandler(this.CB_NewAnalyticsEvent_CheckedChanged);
             // 
             // TB_NewAnalyticsEventName
             // 

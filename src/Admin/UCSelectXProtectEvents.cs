@@ -30,9 +30,9 @@ namespace SelviRio.Plugins.Admin
         /// Constructor for the UCSelectXProtectEvents user control
         /// </summary>
         /// <param name="selectedXProtectEvents">List of currently selected XProtect events</param>
-        /// <param name="_parentUC">Parent user control for updating the XProtect events</param>
+        /// <param name="parentUC">Parent user control for updating the XProtect events</param>
         /// <exception cref="ArgumentNullException">Thrown when <paramref name="selectedXProtectEvents"/> is null</exception>
-        public UCSelectXProtectEvents(IEnumerable<XProtectEvent> selectedXProtectEvents, UCRuleEdit _parentUC)
+        public UCSelectXProtectEvents(IEnumerable<XProtectEvent> selectedXProtectEvents, UCRuleEdit parentUC)
         {
             InitializeComponent();
 
@@ -46,7 +46,7 @@ namespace SelviRio.Plugins.Admin
             // The incoming events are copied into this control's own list. Its items are the same
             // objects, so the name refresh in SetUI changes them for the caller too.
             this.selectedXProtectEvents.AddRange(selectedXProtectEvents);
-            this.parentUC = _parentUC;
+            this.parentUC = parentUC;
             SetLanguage();
             SetArrowButtons(false, false);
             SetUI();
@@ -319,7 +319,7 @@ namespace SelviRio.Plugins.Admin
             }
         }
 
-        private void CB_NewEvent_CheckedChanged(object sender, EventArgs e)
+        private void CB_NewAnalyticsEvent_CheckedChanged(object sender, EventArgs e)
         {
             if (CB_NewAnalyticsEvent.Checked)
             {

@@ -190,13 +190,13 @@ namespace SelviRio.Plugins.Admin
                         // add to map children
                         foreach (SelviRioZoneDto zone in zoneEntry.Value)
                         {
-                            TreeNode child = new TreeNode(zone.Name);
-                            child.Tag = zone.Id;
-                            mapNode.Nodes.Add(child);
+                            TreeNode zoneNode = new TreeNode(zone.Name);
+                            zoneNode.Tag = zone.Id;
+                            mapNode.Nodes.Add(zoneNode);
                             // add child zones
                             if (zone.Children.Count > 0)
                             {
-                                AddChildrenRec(zone, child);
+                                AddChildrenRec(zone, zoneNode);
                             }
                             mapNode.Expand();
                         }
@@ -217,28 +217,28 @@ namespace SelviRio.Plugins.Admin
                 case ZoneSelectorFormSelectionMode.Multiple:
                     if (existingCondition != null && existingCondition.Zones != null)
                     {
-                        foreach (EventMappingZone z in existingCondition.Zones)
+                        foreach (EventMappingZone savedZone in existingCondition.Zones)
                         {
                             // Each zone of the existing condition is looked for in the whole
                             // subtree. That costs about zones × nodes comparisons per level.
-                            foreach (TreeNode c in n.Nodes)
+                            foreach (TreeNode childNode in n.Nodes)
                             {
-                                if (c.Tag != null && c.Name != "map")
+                                if (childNode.Tag != null && childNode.Name != "map")
                                 {
                                     // The break only leaves the current level. Deeper levels are
                                     // still searched through the recursion, and NodeAlreadyPresent
                                     // keeps the same zone from being added twice.
-                                    if (c.Tag.ToString() == z.Id.ToString() && !NodeAlreadyPresent(treeView_Sel.Nodes, c))
+                                    if (childNode.Tag.ToString() == savedZone.Id.ToString() && !NodeAlreadyPresent(treeView_Sel.Nodes, childNode))
                                     {
                                         // Clones, so the display tree keeps its node. A TreeNode
                                         // can belong to only one tree.
-                                        treeView_Sel.Nodes.Add((TreeNode)c.Clone());
+                                        treeView_Sel.Nodes.Add((TreeNode)childNode.Clone());
                                         break;
                                     }
                                 }
-                                if (c.Nodes != null && c.Nodes.Count > 0)
+                                if (childNode.Nodes != null && childNode.Nodes.Count > 0)
                                 {
-                                    CheckExistingSelection(c);
+                                    CheckExistingSelection(childNode);
                                 }
                             }
                         }
@@ -247,22 +247,22 @@ namespace SelviRio.Plugins.Admin
                 case ZoneSelectorFormSelectionMode.Single:
                     if (SelectedZone != null)
                     {
-                        foreach (TreeNode c in n.Nodes)
+                        foreach (TreeNode childNode in n.Nodes)
                         {
-                            if (c.Tag != null && c.Name != "map")
+                            if (childNode.Tag != null && childNode.Name != "map")
                             {
-                                if (c.Tag.ToString() == SelectedZone.ZoneId.ToString() && !NodeAlreadyPresent(treeView_Sel.Nodes, c))
+                                if (childNode.Tag.ToString() == SelectedZone.ZoneId.ToString() && !NodeAlreadyPresent(treeView_Sel.Nodes, childNode))
                                 {
-                                    treeView_Sel.Nodes.Add((TreeNode)c.Clone());
+                                    treeView_Sel.Nodes.Add((TreeNode)childNode.Clone());
                                     // In Single mode the first match ends this level. Parent
                                     // levels continue their loops, but NodeAlreadyPresent blocks a
                                     // second copy.
                                     return;
                                 }
                             }
-                            if (c.Nodes != null && c.Nodes.Count > 0)
+                            if (childNode.Nodes != null && childNode.Nodes.Count > 0)
                             {
-                                CheckExistingSelection(c);
+                                CheckExistingSelection(childNode);
                             }
                         }
                     }
@@ -272,14 +272,14 @@ namespace SelviRio.Plugins.Admin
 
         private void AddChildrenRec(SelviRioZoneDto zone, TreeNode parent)
         {
-            foreach (SelviRioZoneDto child in zone.Children)
+            foreach (SelviRioZoneDto childZone in zone.Children)
             {
-                TreeNode childZone = new TreeNode(child.Name);
-                childZone.Tag = child.Id;
-                parent.Nodes.Add(childZone);
-                if (child.Children.Count > 0)
+                TreeNode childNode = new TreeNode(childZone.Name);
+                childNode.Tag = childZone.Id;
+                parent.Nodes.Add(childNode);
+                if (childZone.Children.Count > 0)
                 {
-                    AddChildrenRec(child, childZone);
+                    AddChildrenRec(childZone, childNode);
                 }
             }
         }
