@@ -131,9 +131,9 @@ namespace SelviRio.Plugins.Admin
             this.LW_TestEventsList.TabIndex = 129;
             this.LW_TestEventsList.UseCompatibleStateImageBehavior = false;
             this.LW_TestEventsList.View = System.Windows.Forms.View.Details;
-            this.LW_TestEventsList.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.LW_RuleList_DrawColumnHeader);
-            this.LW_TestEventsList.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.LW_RuleList_DrawItem);
-            this.LW_TestEventsList.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.LW_RuleList_DrawSubItem);
+            this.LW_TestEventsList.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.LW_TestEventsList_DrawColumnHeader);
+            this.LW_TestEventsList.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.LW_TestEventsList_DrawItem);
+            this.LW_TestEventsList.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.LW_TestEventsList_DrawSubItem);
             this.LW_TestEventsList.Resize += new System.EventHandler(this.LW_TestEventsList_Resize);
             // 
             // clhdLocalTime
@@ -172,7 +172,7 @@ namespace SelviRio.Plugins.Admin
             this.Btn_SendTestEvent.Text = "Send test event";
             this.Btn_SendTestEvent.UseVisualStyleBackColor = false;
             this.Btn_SendTestEvent.EnabledChanged += new System.EventHandler(this.btnPrimary_EnabledChanged);
-            this.Btn_SendTestEvent.Click += new System.EventHandler(this.Btn_SentTestEvent_Click);
+            this.Btn_SendTestEvent.Click += new System.EventHandler(this.Btn_SendTestEvent_Click);
             this.Btn_SendTestEvent.Paint += new System.Windows.Forms.PaintEventHandler(this.btnSend_Paint);
             // 
             // Btn_UploadFile

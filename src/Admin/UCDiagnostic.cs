@@ -16,7 +16,7 @@ using VideoOS.Platform;
 using SelviRio.Plugins.Client;
 using Newtonsoft.Json.Linq;
 using SelviRio.Common.Comms;
-using Alarm = SelviRio.Plugins.Properties.LangUCGlobal;
+using SelviRio.Plugins.Properties;
 
 namespace SelviRio.Plugins.Admin
 {
@@ -117,21 +117,21 @@ namespace SelviRio.Plugins.Admin
         private Condition[] GetAlarmSearchConditions()
         {
             // alarms of the vendor that are marked as test
-            Condition condition1 = new Condition()
+            Condition vendorCondition = new Condition()
             {
                 Target = Target.Vendor,
                 Operator = Operator.Equals,
                 Value = "SelviRio"
             };
 
-            Condition condition2 = new Condition()
+            Condition isTestCondition = new Condition()
             {
                 Target = Target.EventIndexedProperty,
                 Operator = Operator.Contains,
                 Value = "IsTest"
             };
 
-            Condition condition3 = new Condition()
+            Condition serverAddressCondition = new Condition()
             {
                 Target = Target.EventIndexedProperty,
                 Operator = Operator.Contains,
@@ -141,7 +141,7 @@ namespace SelviRio.Plugins.Admin
             // "Current server" adds the third condition, so only test alarms whose indexed
             // properties contain this server's AeroIP match. "All servers" drops it and keeps only
             // the vendor and IsTest conditions.
-            return (RB_CurrentServer.Checked) ? new[] { condition1, condition2, condition3 } : new[] { condition1, condition2 };
+            return (RB_CurrentServer.Checked) ? new[] { vendorCondition, isTestCondition, serverAddressCondition } : new[] { vendorCondition, isTestCondition };
         }
 
         private void LoadTestEvents()
@@ -151,8 +151,8 @@ namespace SelviRio.Plugins.Admin
             if (alarmClient == null)
                 return;
 
-            // create an all data filter
-            AlarmFilter allDataFilter = new AlarmFilter()
+            // create a filter for the test alarms
+            AlarmFilter testAlarmFilter = new AlarmFilter()
             {
                 Conditions = this.GetAlarmSearchConditions()
             };
@@ -160,7 +160,7 @@ namespace SelviRio.Plugins.Admin
             try
             {
                 // get the alarm lines with the filter
-                var alarmList = alarmClient.GetAlarmLines(0, 100, allDataFilter); // gets a maximum of 100 alarm lines with the filter
+                var alarmList = alarmClient.GetAlarmLines(0, 100, testAlarmFilter); // gets a maximum of 100 alarm lines with the filter
 
                 // The list is cleared only after GetAlarmLines returns. If that call throws, the
                 // lines from the previous load stay and are shown again.
@@ -261,7 +261,7 @@ namespace SelviRio.Plugins.Admin
             // The list is reloaded after a one-second wait, and the success message shown, on the
             // control's own thread. The message appears only when a test event was sent, and the flag
             // is cleared so it appears once per send.
-            Thread t = new Thread(new ThreadStart(async () =>
+            Thread refreshThread = new Thread(new ThreadStart(async () =>
             {
                 try
                 {
@@ -279,7 +279,7 @@ namespace SelviRio.Plugins.Admin
                     Logger.Log($"Error in RefreshListView: {ex.Message}", false);
                 }
             }));
-            t.Start();
+            refreshThread.Start();
         }
 
         internal void ShowErrorMessageWindow(DiagnosticsEventProcessingFailedCommand eventFailure)
@@ -288,8 +288,8 @@ namespace SelviRio.Plugins.Admin
             // success message.
             sentTestEvent = false;
 
-            using (ReportForm error = new ReportForm(eventFailure))
-                error.ShowDialog();
+            using (ReportForm reportForm = new ReportForm(eventFailure))
+                reportForm.ShowDialog();
         }
 
         internal void SetUI()
@@ -309,7 +309,7 @@ namespace SelviRio.Plugins.Admin
             MainUC = main;
         }
 
-        private void LW_RuleList_DrawColumnHeader(object sender,
+        private void LW_TestEventsList_DrawColumnHeader(object sender,
             DrawListViewColumnHeaderEventArgs e)
         {
             // A selected header state is drawn with the hot style, and any other state with the
@@ -329,12 +329,12 @@ namespace SelviRio.Plugins.Admin
             TextRenderer.DrawText(e.Graphics, e.Header.Text, e.Font, bounds, e.ForeColor, flags);
         }
 
-        private void LW_RuleList_DrawItem(object sender, DrawListViewItemEventArgs e)
+        private void LW_TestEventsList_DrawItem(object sender, DrawListViewItemEventArgs e)
         {
             e.DrawDefault = true;
         }
 
-        private void LW_RuleList_DrawSubItem(object sender,
+        private void LW_TestEventsList_DrawSubItem(object sender,
             DrawListViewSubItemEventArgs e)
         {
             e.DrawDefault = true;
@@ -411,11 +411,11 @@ namespace SelviRio.Plugins.Admin
                     string fileContent = File.ReadAllText(path);
 
                     // deserialize the event file to extract the event type
-                    dynamic EventData = JsonConvert.DeserializeObject(fileContent);
+                    dynamic eventData = JsonConvert.DeserializeObject(fileContent);
                     // With dynamic access, a JSON object without EventType gives null rather than
                     // an exception. Content that is not JSON throws and is reported as a loading
                     // error.
-                    string eventType = EventData.EventType;
+                    string eventType = eventData.EventType;
 
                     // set the UI controls
                     TB_SelviRioEventType.Text = null;
@@ -441,7 +441,7 @@ namespace SelviRio.Plugins.Admin
             }
         }
 
-        private void Btn_SentTestEvent_Click(object sender, EventArgs e)
+        private void Btn_SendTestEvent_Click(object sender, EventArgs e)
         {
             string eventType = string.Empty;
 
@@ -450,8 +450,8 @@ namespace SelviRio.Plugins.Admin
                 // The text box content is what gets sent, so edits made after selecting a type or
                 // loading a file are included. Invalid JSON throws and shows the invalid-event
                 // warning.
-                dynamic EventData = JsonConvert.DeserializeObject(TB_CopyPaste.Text);
-                eventType = EventData.EventType;
+                dynamic eventData = JsonConvert.DeserializeObject(TB_CopyPaste.Text);
+                eventType = eventData.EventType;
 
                 // save in a class object send it to the service
                 MainUC.SendMessageToService(new DiagnosticsEventsCommand()
@@ -549,7 +549,7 @@ namespace SelviRio.Plugins.Admin
 
         internal void ShowAlarmNotReceivedWarning()
         {
-            MessageBox.Show(Alarm.UCDiag_AlarmNotReceived);
+            MessageBox.Show(LangUCGlobal.UCDiag_AlarmNotReceived);
         }
 
         private void btnPrimary_EnabledChanged(object sender, EventArgs e)
@@ -566,17 +566,17 @@ namespace SelviRio.Plugins.Admin
             // The enabled state picks the brand blue and the disabled state picks the system
             // caption color. This is reapplied whenever Enabled changes.
             button.BackColor = button.Enabled ?
-                    Color.FromArgb(Color.FromArgb(255, 0, 118, 168).ToArgb()) :
+                    Color.FromArgb(255, 0, 118, 168) :
                     SystemColors.ActiveCaption;
             button.FlatAppearance.BorderColor = button.Enabled ?
-                Color.FromArgb(Color.FromArgb(255, 0, 118, 168).ToArgb()) :
+                Color.FromArgb(255, 0, 118, 168) :
                 SystemColors.ActiveCaption;
         }
         private void SetButtonColorsSecondary(Button button)
         {
-            button.ForeColor = button.Enabled ? Color.FromArgb(Color.FromArgb(255, 0, 118, 168).ToArgb()) : SystemColors.ActiveCaption;
+            button.ForeColor = button.Enabled ? Color.FromArgb(255, 0, 118, 168) : SystemColors.ActiveCaption;
             button.BackColor = Color.White;
-            button.FlatAppearance.BorderColor = button.Enabled ? Color.FromArgb(Color.FromArgb(255, 0, 118, 168).ToArgb()) : SystemColors.ActiveCaption;
+            button.FlatAppearance.BorderColor = button.Enabled ? Color.FromArgb(255, 0, 118, 168) : SystemColors.ActiveCaption;
         }
 
         private void DrawButtonText(Graphics graphics, Rectangle rectangle, Button button, string text)
@@ -589,15 +589,15 @@ namespace SelviRio.Plugins.Admin
         }
         private void btnSelectType_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.Btn_Select);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.Btn_Select);
         }
         private void btnSelectFile_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.UCDiag_Btn_UploadFile);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.UCDiag_Btn_UploadFile);
         }
         private void btnSend_Paint(object sender, PaintEventArgs e)
         {
-            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, Alarm.UCDiag_Btn_SentTestEvent);
+            DrawButtonText(e.Graphics, ((Button)sender).ClientRectangle, (Button)sender, LangUCGlobal.UCDiag_Btn_SentTestEvent);
         }
 
         protected override void Dispose(bool disposing)

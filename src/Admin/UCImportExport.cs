@@ -207,7 +207,7 @@ namespace SelviRio.Plugins.Admin
 
         private void Btn_ImportSettings_Click(object sender, EventArgs e)
         {
-            bool issuccess = true;
+            bool isSuccess = true;
             // Both flags are reset before each import, so a previous import's file type never
             // makes this one clear the other list.
             importedZoneMapping = false;
@@ -251,10 +251,10 @@ namespace SelviRio.Plugins.Admin
                     }
                     else if(extension.Equals(".csv", StringComparison.OrdinalIgnoreCase))
                     {
-                        // issuccess is always true at this point, so a CSV import always sets
+                        // isSuccess is always true at this point, so a CSV import always sets
                         // importedZoneMapping. These flags tell UseNewSettings which list the file
                         // is allowed to replace.
-                        this.importedZoneMapping = importedZoneMapping || issuccess;
+                        this.importedZoneMapping = importedZoneMapping || isSuccess;
                         ProcessCsvFile(filePath);
                     }
                     else
@@ -341,11 +341,11 @@ namespace SelviRio.Plugins.Admin
                         string[] cameraPairs = values[3].Split(';');
                         foreach (var pair in cameraPairs)
                         {
-                            string[] values2 = pair.Split('%');
-                            if (values2.Length == 2)
+                            string[] cameraParts = pair.Split('%');
+                            if (cameraParts.Length == 2)
                             {
-                                string cameraId = values2[0];
-                                string cameraName = values2[1];
+                                string cameraId = cameraParts[0];
+                                string cameraName = cameraParts[1];
 
                                 zoneCamMatch.Cameras.Add(new MilestoneCamera()
                                 {
@@ -463,12 +463,12 @@ namespace SelviRio.Plugins.Admin
                     {
                         foreach (var newZone in newSettings.ZoneCamMatches)
                         {
-                            bool IsMatching = false;
+                            bool isMatching = false;
                             foreach (var currentZone in _selviRioSettings.ZoneMappings)
                             {
                                 if (currentZone.Id == newZone.Id)
                                 {
-                                    IsMatching = true;
+                                    isMatching = true;
 
                                     
                                     // Zone cameras are merged rather than replaced. Cameras
@@ -492,7 +492,7 @@ namespace SelviRio.Plugins.Admin
                                     break;
                                 }
                             }
-                            if (!IsMatching)
+                            if (!isMatching)
                             {
                                 _selviRioSettings.ZoneMappings.Add(newZone);
                             }

@@ -199,8 +199,8 @@ namespace SelviRio.Plugins.Admin
                 listViewItem.SubItems[0].Text = listViewItem.SubItems[0].Name = newZoneMapping.ZoneName;
                 listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = newZoneMapping.MapName, Text = newZoneMapping.MapName });
                 // As in BuildListView, only cameras found in allCameraIds are counted.
-                var selectedCameras = newZoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
-                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = selectedCameras, Text = selectedCameras });
+                var cameraCount = newZoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
+                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = cameraCount, Text = cameraCount });
                 listViewItem.Name = newZoneMapping.Id.ToString();
                 listViewItem.Tag = newZoneMapping;
                 lvZoneMappings.Items.Add(listViewItem);
@@ -348,8 +348,8 @@ namespace SelviRio.Plugins.Admin
                 listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = zoneMapping.MapName, Text = zoneMapping.MapName });
                 // Guid.Parse throws if a camera id is not a valid GUID, which aborts the rebuild
                 // after Items.Clear has already emptied the list.
-                var selectedCameras = zoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
-                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = selectedCameras, Text = selectedCameras });
+                var cameraCount = zoneMapping.Cameras.Count(cam => allCameraIds.Contains(Guid.Parse(cam.Id))).ToString();
+                listViewItem.SubItems.Add(new ListViewItem.ListViewSubItem() { Name = cameraCount, Text = cameraCount });
                 listViewItem.Name = zoneMapping.Id.ToString();
                 listViewItem.Tag = zoneMapping;
                 lvZoneMappings.Items.Add(listViewItem);
@@ -390,13 +390,13 @@ namespace SelviRio.Plugins.Admin
                 {
                     // Responses are separated by the communication id filter registered for the handler.
                     messageCommunication.TransmitMessage(
-                        new Message("Server.GetMapRequest", requestMessageData),
+                        new Message(MessageId.Server.GetMapRequest, requestMessageData),
                         null, null, null);
                 });
             }
             catch (Exception ex)
             {
-                Logger.Log($"Failed to send {"Server.GetMapRequest"} message. {ex}");
+                Logger.Log($"Failed to send {MessageId.Server.GetMapRequest} message. {ex}");
                 // Returning a faulted task hands the failure to the awaiting OnLoad.
                 return Task.FromException(ex);
             }
@@ -415,18 +415,18 @@ namespace SelviRio.Plugins.Admin
             // Start must run before Get for the same master site server id.
             MessageCommunicationManager.Start(EnvironmentManager.Instance.MasterSite.ServerId);
             messageCommunication = MessageCommunicationManager.Get(EnvironmentManager.Instance.MasterSite.ServerId);
-            mapResponseFilter = messageCommunication.RegisterCommunicationFilter(GetMapResponseHandler, new CommunicationIdFilter("Server.GetMapResponse"));
+            mapResponseFilter = messageCommunication.RegisterCommunicationFilter(GetMapResponseHandler, new CommunicationIdFilter(MessageId.Server.GetMapResponse));
         }
 
         // Collects the maps received in a Server.GetMapResponse message.
         private object GetMapResponseHandler(Message message, FQID destination, FQID sender)
         {
-            var collection = (MapResponseData)message.Data;
+            var mapResponseData = (MapResponseData)message.Data;
             
             // Responses are appended without clearing or de-duplication, so a repeated request
             // adds the same maps again; the handler may run off the UI thread, so the list is
             // changed on the control's own thread.
-            BeginInvoke(new Action(() => maps.AddRange(collection.MapCollection)));
+            BeginInvoke(new Action(() => maps.AddRange(mapResponseData.MapCollection)));
             return null;
         }
 

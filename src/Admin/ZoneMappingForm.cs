@@ -178,9 +178,9 @@ namespace SelviRio.Plugins.Admin
             // The smaller of the two scale factors keeps the aspect ratio and fits the frame
             // inside the picture box. For example, a 289x269 box with a 1920x1080 frame gives
             // min(0.1505, 0.2491) = 0.1505, so the preview is 288x162.
-            var widthCheck = (float)pictureBoxCameraPreview.Width / bitmap.Width;
-            var heightCheckk = (float)pictureBoxCameraPreview.Height / bitmap.Height;
-            ratio = Math.Min(widthCheck, heightCheckk);
+            var widthRatio = (float)pictureBoxCameraPreview.Width / bitmap.Width;
+            var heightRatio = (float)pictureBoxCameraPreview.Height / bitmap.Height;
+            ratio = Math.Min(widthRatio, heightRatio);
 
             Bitmap previewBitmap = new Bitmap(
                 original: bitmap,                           // The image to resize
