@@ -95,12 +95,12 @@ namespace SelviRio.Plugins
         public static Guid SelviRioLogRetentionPropertyID = new Guid("5eabed25-ed03-4edc-b79d-d99df78041dc");
         public static Guid _SelviRioUserPropertyID = new Guid("dfc33e95-62e4-4066-8fb8-1dbe900cb3f4");
         public static Guid _SelviRioIPPropertyID = new Guid("c378cc08-dd8c-4547-8fcc-99c2c85186a5");
-        public static Guid _SelviRioUserRembemberID = new Guid("8388b5a9-25d9-4c14-abfb-72511f9670b1");
+        public static Guid _SelviRioUserRememberID = new Guid("8388b5a9-25d9-4c14-abfb-72511f9670b1");
         public static Guid _SelviRioMapsSettingID = new Guid("903b0aeb-13b4-4dbb-bacb-47996510ec3c");
         public static Guid SelviRioKind = new Guid("8e65c25b-e249-4ddb-b6c3-a1fedbcb7cfc");
         public static Guid SelviRioServerKind = new Guid("d431f6ea-10eb-4c87-90d0-382121b2fe1a");
 
-        private UserControl _treeNodeInofUserControl;
+        private UserControl _treeNodeInfoUserControl;
         internal static readonly string SetCamerasMessageId = "SelviRio.SetCameras";
         internal static readonly string SetMapsMessageId = "SelviRio.SetMaps";
 
@@ -262,7 +262,7 @@ namespace SelviRio.Plugins
 
         public void Dispose()
         {
-            _treeNodeInofUserControl?.Dispose();
+            _treeNodeInfoUserControl?.Dispose();
         }
 
         #endregion Close method
@@ -287,8 +287,8 @@ namespace SelviRio.Plugins
         {
             // Each call builds a new page and replaces the stored reference, so only the latest
             // page is disposed on Close.
-            _treeNodeInofUserControl = new SelviRioInfoPage();
-            return _treeNodeInofUserControl;
+            _treeNodeInfoUserControl = new SelviRioInfoPage();
+            return _treeNodeInfoUserControl;
         }
 
         public override List<VideoOS.Platform.Background.BackgroundPlugin> BackgroundPlugins => _backgroundPlugins;

@@ -29,10 +29,10 @@ namespace SelviRio.Plugins.Client
         public override void Init()
         {
             base.Init();
-            SetUP();
+            SetUp();
         }
 
-        internal void SetUP()
+        internal void SetUp()
         {
             messageRegistrationObject = EnvironmentManager.Instance.RegisterReceiver(SetCamerasMessageReceiver, new MessageIdFilter(SelviRioDefinition.SetCamerasMessageId));
         }

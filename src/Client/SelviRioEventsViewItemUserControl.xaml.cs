@@ -133,7 +133,7 @@ namespace SelviRio.Plugins.Client
 
         internal void RefreshAlarmList()
         {
-            //Background plugin handles the pull now- no multiple pulls
+            // The background plug-in pulls the alarms; this only asks it to
             SelviRioSmartClientBackgroundPlugin.Instance.SignalRefreshAlarms();
 
         }
@@ -183,15 +183,15 @@ namespace SelviRio.Plugins.Client
 
             VideoOSTable uiTable = sender as VideoOSTable;
             ContextMenu contextMenu = new ContextMenu();
-            MenuItem Acknowledge = new MenuItem();
-            MenuItem Hold = new MenuItem();
-            MenuItem Close = new MenuItem();
-            Acknowledge.Header = Properties.LangUCGlobal.EventsViewItem_Context_Ack;
-            Acknowledge.Click += AcknowledgeAlarm;
-            Hold.Header = Properties.LangUCGlobal.EventsViewItem_Context_Hold;
-            Hold.Click += SetAlarmOnHold;
-            Close.Header = Properties.LangUCGlobal.EventsViewItem_Context_Close;
-            Close.Click += CloseAlarm;
+            MenuItem acknowledgeItem = new MenuItem();
+            MenuItem holdItem = new MenuItem();
+            MenuItem closeItem = new MenuItem();
+            acknowledgeItem.Header = Properties.LangUCGlobal.EventsViewItem_Context_Ack;
+            acknowledgeItem.Click += AcknowledgeAlarm;
+            holdItem.Header = Properties.LangUCGlobal.EventsViewItem_Context_Hold;
+            holdItem.Click += SetAlarmOnHold;
+            closeItem.Header = Properties.LangUCGlobal.EventsViewItem_Context_Close;
+            closeItem.Click += CloseAlarm;
 
 
             this.selectedAlarm = selectedAlarm;
@@ -199,23 +199,23 @@ namespace SelviRio.Plugins.Client
             //Disables appropriate options from context menu according to state id
             if (selectedAlarm.StateField == 4)
             {
-                Acknowledge.IsEnabled = false;
+                acknowledgeItem.IsEnabled = false;
             }
             else if (selectedAlarm.StateField == 9)
             {
-                Acknowledge.IsEnabled = false;
-                Hold.IsEnabled = false;
+                acknowledgeItem.IsEnabled = false;
+                holdItem.IsEnabled = false;
             }
             else if (selectedAlarm.StateField == 11)
             {
-                Acknowledge.IsEnabled = false;
-                Hold.IsEnabled = false;
-                Close.IsEnabled = false;
+                acknowledgeItem.IsEnabled = false;
+                holdItem.IsEnabled = false;
+                closeItem.IsEnabled = false;
             }
 
-            contextMenu.Items.Add(Acknowledge);
-            contextMenu.Items.Add(Hold);
-            contextMenu.Items.Add(Close);
+            contextMenu.Items.Add(acknowledgeItem);
+            contextMenu.Items.Add(holdItem);
+            contextMenu.Items.Add(closeItem);
             uiTable.ContextMenu = contextMenu;
         }
 
@@ -295,29 +295,29 @@ namespace SelviRio.Plugins.Client
                 //Analytics events, send messages for cameras and maps
                 if (selectedEvent.SelviRioAlarmType == "Analytics")
                 {
-                    Message message1 = new Message(SelviRio.Plugins.SelviRioDefinition.SetCamerasMessageId);
-                    message1.Data = new SetCamerasMessageData() { CameraId = selectedEvent.SourceId, References = selectedEvent.References, alarmTime = selectedEvent.TimestampField };
+                    Message camerasMessage = new Message(SelviRio.Plugins.SelviRioDefinition.SetCamerasMessageId);
+                    camerasMessage.Data = new SetCamerasMessageData() { CameraId = selectedEvent.SourceId, References = selectedEvent.References, alarmTime = selectedEvent.TimestampField };
 
-                    EnvironmentManager.Instance.SendMessage(message1);
+                    EnvironmentManager.Instance.SendMessage(camerasMessage);
 
 
-                    Message message2 = new Message(SelviRio.Plugins.SelviRioDefinition.SetMapsMessageId);
+                    Message mapsMessage = new Message(SelviRio.Plugins.SelviRioDefinition.SetMapsMessageId);
 
                     // CustomData is split on '&' as map id, then IP, then object id; fewer than
                     // three fragments throws here and the catch only logs it, so the cameras
                     // message above has already gone out while no maps message follows.
                     string[] fragments = selectedEvent.CustomData.Split('&');
-                    message2.Data = new SetMapsMessageData() { SelviRioObjectId = fragments[2], SelviRioIP = fragments[1], MilestoneMapId = fragments.First() };
+                    mapsMessage.Data = new SetMapsMessageData() { SelviRioObjectId = fragments[2], SelviRioIP = fragments[1], MilestoneMapId = fragments.First() };
 
-                    EnvironmentManager.Instance.SendMessage(message2);
+                    EnvironmentManager.Instance.SendMessage(mapsMessage);
                 }
                 //UserDefined, send message for cameras
                 else if (selectedEvent.SelviRioAlarmType == "UserDefined")
                 {
-                    Message message3 = new Message(SelviRio.Plugins.SelviRioDefinition.SetCamerasMessageId);
-                    message3.Data = new SetCamerasMessageData() { CameraId = selectedEvent.SourceId, References = selectedEvent.References, alarmTime = selectedEvent.TimestampField };
+                    Message camerasMessage = new Message(SelviRio.Plugins.SelviRioDefinition.SetCamerasMessageId);
+                    camerasMessage.Data = new SetCamerasMessageData() { CameraId = selectedEvent.SourceId, References = selectedEvent.References, alarmTime = selectedEvent.TimestampField };
 
-                    EnvironmentManager.Instance.SendMessage(message3);
+                    EnvironmentManager.Instance.SendMessage(camerasMessage);
                 }
             }
             catch (Exception ex)
@@ -534,9 +534,9 @@ namespace SelviRio.Plugins.Client
             DD_Asset.SelectedItem = null;
 
             // The full list is bound directly, with no filtering and no automatic selection.
-            IEnumerable<AeroAlarmLine> fulllist = SelviRioSmartClientBackgroundPlugin.Instance.GetAlarmLines();
+            IEnumerable<AeroAlarmLine> fullList = SelviRioSmartClientBackgroundPlugin.Instance.GetAlarmLines();
             TBL_AeroEvents.ItemsSource = null;
-            TBL_AeroEvents.ItemsSource = fulllist;
+            TBL_AeroEvents.ItemsSource = fullList;
             
             clearingFilters = false;
         }

@@ -76,15 +76,15 @@ namespace SelviRio.Plugins.Client
                     }
                     allCredentials.ForEach(credentials => credentials.AeroIp = credentials.AeroIp.ReplaceUnderscores());
                 }
-                var innerText = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
-                if (innerText != null)
+                var ipOptionNode = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
+                if (ipOptionNode != null)
                 {
                     // ONLY ADD TO DICTIONARY IF CREDENTIALS EXIST
-                    string baseAddress = GetInnerText(innerText).Key.ReplaceUnderscores();
-                    SelviRioCredentials desiredObject = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
-                    if (desiredObject != null && baseAddress != "failedLogin")
+                    string baseAddress = GetInnerText(ipOptionNode).Key.ReplaceUnderscores();
+                    SelviRioCredentials storedCredentials = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
+                    if (storedCredentials != null && baseAddress != "failedLogin")
                     {
-                        users[baseAddress] = Tuple.Create(desiredObject.AeroUsername, desiredObject.AeroPassword.DecryptString());
+                        users[baseAddress] = Tuple.Create(storedCredentials.AeroUsername, storedCredentials.AeroPassword.DecryptString());
                     }
                 }
             }
@@ -199,8 +199,6 @@ namespace SelviRio.Plugins.Client
 
                 if (httpClient != null)
                 {
-                    string tempUser = null;
-                    string tempPass = null;
                     Thread GetTemporaryUserThread = new Thread(() =>
                     {
                         try
@@ -209,10 +207,8 @@ namespace SelviRio.Plugins.Client
 
                             if (tempUserInfo != null)
                             {
-                                tempUser = tempUserInfo.username;
-                                tempPass = tempUserInfo.password;
                                 newEventSelected = true;
-                                string temporaryUserUrlEncoded = $"{IP}/asset-manager-web/pages/tempAccessServlet?screenId=locator&hideTopMenu=true&searchValue=" + Uri.EscapeDataString(objectID) + "&username=" + Uri.EscapeDataString(tempUser) + "&password=" + Uri.EscapeDataString(tempPass);
+                                string temporaryUserUrlEncoded = $"{IP}/asset-manager-web/pages/tempAccessServlet?screenId=locator&hideTopMenu=true&searchValue=" + Uri.EscapeDataString(objectID) + "&username=" + Uri.EscapeDataString(tempUserInfo.username) + "&password=" + Uri.EscapeDataString(tempUserInfo.password);
                                 Browser.LoadUrl(temporaryUserUrlEncoded);
                             }
                             else
@@ -235,15 +231,15 @@ namespace SelviRio.Plugins.Client
                                         }
                                         allCredentials.ForEach(credentials => credentials.AeroIp = credentials.AeroIp.ReplaceUnderscores());
                                     }
-                                    var innerText = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
-                                    if (innerText != null)
+                                    var ipOptionNode = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
+                                    if (ipOptionNode != null)
                                     {
                                         // ONLY ADD TO DICTIONARY IF CREDENTIALS EXIST
-                                        string baseAddress = GetInnerText(innerText).Key.ReplaceUnderscores();
-                                        SelviRioCredentials desiredObject = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
-                                        if (desiredObject != null && baseAddress != "failedLogin")
+                                        string baseAddress = GetInnerText(ipOptionNode).Key.ReplaceUnderscores();
+                                        SelviRioCredentials storedCredentials = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
+                                        if (storedCredentials != null && baseAddress != "failedLogin")
                                         {
-                                            users[baseAddress] = Tuple.Create(desiredObject.AeroUsername, desiredObject.AeroPassword.DecryptString());
+                                            users[baseAddress] = Tuple.Create(storedCredentials.AeroUsername, storedCredentials.AeroPassword.DecryptString());
                                             // validate that user is now in dictionary
                                             ShowAeroMapRecursive(IP, objectID);
                                         }
@@ -293,15 +289,15 @@ namespace SelviRio.Plugins.Client
                         }
                         allCredentials.ForEach(credentials => credentials.AeroIp = credentials.AeroIp.ReplaceUnderscores());
                     }
-                    var innerText = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
-                    if (innerText != null)
+                    var ipOptionNode = Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition._SelviRioIPPropertyID, true);
+                    if (ipOptionNode != null)
                     {
                         // ONLY ADD TO DICTIONARY IF CREDENTIALS EXIST
-                        string baseAddress = GetInnerText(innerText).Key.ReplaceUnderscores();
-                        SelviRioCredentials desiredObject = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
-                        if (desiredObject != null && baseAddress != "failedLogin")
+                        string baseAddress = GetInnerText(ipOptionNode).Key.ReplaceUnderscores();
+                        SelviRioCredentials storedCredentials = allCredentials.FirstOrDefault(credentials => credentials.AeroIp == baseAddress);
+                        if (storedCredentials != null && baseAddress != "failedLogin")
                         {
-                            users[baseAddress] = Tuple.Create(desiredObject.AeroUsername, desiredObject.AeroPassword.DecryptString());
+                            users[baseAddress] = Tuple.Create(storedCredentials.AeroUsername, storedCredentials.AeroPassword.DecryptString());
                             ShowAeroMapRecursive(IP, objectID);
                         }
                         else

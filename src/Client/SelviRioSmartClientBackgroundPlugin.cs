@@ -44,7 +44,7 @@ namespace SelviRio.Plugins.Client
         private Thread _handleNewAlarmsThread;
         private bool _running = true;
         private List<AeroAlarmLine> _alarmLines = new List<AeroAlarmLine>();
-        internal ManualResetEvent _alarmLinesResetEvent { get; private set; } = new ManualResetEvent(false);
+        internal ManualResetEvent AlarmLinesResetEvent { get; private set; } = new ManualResetEvent(false);
         private DateTime _alarmLinesLastRefresh = DateTime.UtcNow;
         private System.Timers.Timer _checkMissedAlarmTimer = new System.Timers.Timer();
 
@@ -91,13 +91,12 @@ namespace SelviRio.Plugins.Client
             {
                 try
                 {
-                    var nodes =
+                    var optionsNode =
                         Configuration.Instance.GetOptionsConfiguration(SelviRioDefinition.SelviRioSmartClientSettingsPluginId, true);
-                    if (nodes == null)
+                    if (optionsNode == null)
                         return new SettingsPanel.SelviRioSCSettings();
-                    var xml = nodes.InnerXml;
                     var doc = new System.Xml.XmlDocument();
-                    doc.LoadXml(xml);
+                    doc.LoadXml(optionsNode.InnerXml);
 
                     // The serialized settings are read from the second attribute of the first
                     // child node. The stored XML must keep that attribute order.
@@ -133,7 +132,7 @@ namespace SelviRio.Plugins.Client
                 _checkMissedAlarmTimer.Interval = 1000;
                 _checkMissedAlarmTimer.AutoReset = true;
                 _checkMissedAlarmTimer.Elapsed += CheckMissedAlarm;
-                _alarmLinesResetEvent.Set();
+                AlarmLinesResetEvent.Set();
             }
             catch (Exception ex)
             {
@@ -154,8 +153,8 @@ namespace SelviRio.Plugins.Client
                 _checkMissedAlarmTimer.Stop();
                 // Example: with 37 cached analytics alarms it asks for 37 lines; with none cached
                 // it asks for 100.
-                int maxFrom = existingSelviRioAlarms.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
-                var alarmLines = AlarmClient?.GetAlarmLines(0, maxFrom, new AlarmFilter());
+                int maxCount = existingSelviRioAlarms.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
+                var alarmLines = AlarmClient?.GetAlarmLines(0, maxCount, new AlarmFilter());
                 if (!alarmLines.IsNullOrEmpty() && _alarmLines.FirstOrDefault()?.LocalId != alarmLines[0].LocalId)
                 {
                     SignalRefreshAlarms();
@@ -195,10 +194,10 @@ namespace SelviRio.Plugins.Client
         /// </summary>
         internal void SignalRefreshAlarms()
         {
-            if (_alarmLinesResetEvent != null)
+            if (AlarmLinesResetEvent != null)
             {
                 _alarmNotificationCounter++;
-                _alarmLinesResetEvent.Set();
+                AlarmLinesResetEvent.Set();
             }
         }
 
@@ -208,8 +207,8 @@ namespace SelviRio.Plugins.Client
             {
                 // Reset happens right after waking, so a signal raised during the refresh sets the
                 // event again and causes one more pass.
-                _alarmLinesResetEvent.WaitOne();
-                _alarmLinesResetEvent.Reset();
+                AlarmLinesResetEvent.WaitOne();
+                AlarmLinesResetEvent.Reset();
 
                 // Throttle: refreshes start at least 300 ms apart. Example: a signal 120 ms after
                 // the last refresh sleeps 180 ms first. Math.Abs keeps the gap positive if the
@@ -260,7 +259,7 @@ namespace SelviRio.Plugins.Client
                     // and polling resumes, possibly with a partial or empty list.
                     _alarmLinesLastRefresh = DateTime.UtcNow;
                     _alarmLines = _alarmLines
-                       .OrderByDescending((AeroAlarmLine => AeroAlarmLine.TimestampField)).ToList();
+                       .OrderByDescending(line => line.TimestampField).ToList();
                     AlarmListChanged?.Invoke(this, EventArgs.Empty);
                     _checkMissedAlarmTimer?.Stop();
                     _checkMissedAlarmTimer?.Start();
@@ -372,10 +371,9 @@ namespace SelviRio.Plugins.Client
 
         private object MapResponseHandler(Message message, FQID destination, FQID sender)
         {
-            object message1 = message.Data;
-            var mrd = (MapResponseData)message1;
+            var mapResponse = (MapResponseData)message.Data;
             if (_milestoneMapsLoader != null)
-                _milestoneMapsLoader.ReceiveMaps(mrd.MapCollection);
+                _milestoneMapsLoader.ReceiveMaps(mapResponse.MapCollection);
             return null;
         }
 
@@ -427,8 +425,8 @@ namespace SelviRio.Plugins.Client
             };
             try
             {
-                int maxFrom = existingSelviRioAlarms.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
-                return (AlarmClient?.GetAlarmLines(0, maxFrom, alarmFilter)).ToList();
+                int maxCount = existingSelviRioAlarms.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
+                return (AlarmClient?.GetAlarmLines(0, maxCount, alarmFilter)).ToList();
             }
             catch (Exception ex)
             {
@@ -452,8 +450,8 @@ namespace SelviRio.Plugins.Client
             };
             try
             {
-                int maxFrom = existingSelviRioAlarmsFromUD.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
-                return (AlarmClient?.GetAlarmLines(0, maxFrom, alarmFilter)).ToList();
+                int maxCount = existingSelviRioAlarmsFromUD.Count == 0 ? DisplayedAlarmsMaxCount : existingSelviRioAlarms.Count;
+                return (AlarmClient?.GetAlarmLines(0, maxCount, alarmFilter)).ToList();
             }
             catch (Exception ex)
             {
@@ -529,9 +527,7 @@ namespace SelviRio.Plugins.Client
 
                 foreach (var itemConfiguration in selviRioItems)
                 {
-                    SelviRioItem _selviRioItem = new SelviRioItem(itemConfiguration);
-                    SelviRio.Common.Comms.SelviRioSettings _selviRioSettings = _selviRioItem.GetSelviRioSettings();
-                    selviRioSettings.Add(_selviRioSettings);
+                    selviRioSettings.Add(new SelviRioItem(itemConfiguration).GetSelviRioSettings());
                 }
             }
             catch (Exception ex)
@@ -564,7 +560,7 @@ namespace SelviRio.Plugins.Client
                 // check. The Join below waits at most 100 ms, and the thread is a background
                 // thread, so it does not keep the process alive.
                 _running = false;
-                _alarmLinesResetEvent.Set();
+                AlarmLinesResetEvent.Set();
                 AlarmClient?.CloseClient();
                 _communicationFilterObjects.ForEach(obj => _messageCommunication.UnRegisterCommunicationFilter(obj));
 

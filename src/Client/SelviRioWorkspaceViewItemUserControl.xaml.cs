@@ -54,7 +54,7 @@ namespace SelviRio.Plugins.Client
             if (!loadedCams)
             {
                 loadedCams = true;
-                CamerasViewItem.SetUP();
+                CamerasViewItem.SetUp();
             }
         }
 

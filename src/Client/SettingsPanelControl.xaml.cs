@@ -48,26 +48,26 @@ namespace SelviRio.Plugins.Client
             DDItems.Add(new VideoOSDropDownItem { Data = "SelviRio" });
             DDItems.Add(new VideoOSDropDownItem { Data = "XProtect" });
             DDItems.Add(new VideoOSDropDownItem { Data = "SelviRio and XProtect" });
-            Cmb_Maps2.ItemsSource = DDItems;
+            Cmb_Maps.ItemsSource = DDItems;
             switch (SCSettings.SelectedMap)
             {
                 case SettingsPanel.SelviRioSCSettings.MapType.Both:
-                    Cmb_Maps2.SelectedItem = DDItems[2];
+                    Cmb_Maps.SelectedItem = DDItems[2];
                     break;
                 case SettingsPanel.SelviRioSCSettings.MapType.SelviRio:
-                    Cmb_Maps2.SelectedItem = DDItems[0];
+                    Cmb_Maps.SelectedItem = DDItems[0];
                     break;
                 case SettingsPanel.SelviRioSCSettings.MapType.XProtect:
-                    Cmb_Maps2.SelectedItem = DDItems[1];
+                    Cmb_Maps.SelectedItem = DDItems[1];
                     break;
                 // Values outside the three enum members show as SelviRio.
                 default:
-                    Cmb_Maps2.SelectedItem = DDItems[0];
+                    Cmb_Maps.SelectedItem = DDItems[0];
                     break;
             }
         }
 
-        internal void Cmb_Maps2_SelectedItemChanged(object sender, RoutedEventArgs e)
+        internal void Cmb_Maps_SelectedItemChanged(object sender, RoutedEventArgs e)
         {
             // Ignores the event while SCSettings is unset, e.g. if it fires before the constructor
             // assigns it.
@@ -77,11 +77,11 @@ namespace SelviRio.Plugins.Client
             }
             // Items are compared by reference against the current DDItems. Any other selection,
             // including none, maps to XProtect.
-            if (Cmb_Maps2.SelectedItem == DDItems[2])
+            if (Cmb_Maps.SelectedItem == DDItems[2])
             {
                 SCSettings.SelectedMap = SettingsPanel.SelviRioSCSettings.MapType.Both;
             }
-            else if (Cmb_Maps2.SelectedItem == DDItems[0])
+            else if (Cmb_Maps.SelectedItem == DDItems[0])
             {
                 SCSettings.SelectedMap = SettingsPanel.SelviRioSCSettings.MapType.SelviRio;
             }
